@@ -64,7 +64,7 @@ namespace MiveDor.Converter.Common
 		public static string GetString(string key)
 		{
 			if (!CreateConfigFile()) return null;
-			XDocument doc = XDocument.Load(settingsFile);
+			XDocument doc = XDocument.Parse(File.ReadAllText(settingsFile));
 			if (doc.Root != null)
 			{
 				// Matches the first element with this name at any depth, not only direct children
@@ -82,7 +82,7 @@ namespace MiveDor.Converter.Common
 		public static Boolean? GetBoolean(string key)
 		{
 			if (!CreateConfigFile()) return null;
-			XDocument doc = XDocument.Load(settingsFile);
+			XDocument doc = XDocument.Parse(File.ReadAllText(settingsFile));
 			if (doc.Root != null)
 			{
 				var query = from t in doc.Descendants(key) select t;
@@ -100,7 +100,7 @@ namespace MiveDor.Converter.Common
 		public static int? GetInt(string key)
 		{
 			if (!CreateConfigFile()) return null;
-			XDocument doc = XDocument.Load(settingsFile);
+			XDocument doc = XDocument.Parse(File.ReadAllText(settingsFile));
 			if (doc.Root != null)
 			{
 				var query = from t in doc.Descendants(key) select t.Value;
@@ -119,7 +119,7 @@ namespace MiveDor.Converter.Common
 			if (!CreateConfigFile()) return;
 			XmlDocument doc = new XmlDocument();
 			doc.XmlResolver = null;
-			doc.Load(settingsFile);
+			doc.LoadXml(File.ReadAllText(settingsFile));
 			// The key becomes part of an XPath, so it must be a plain element name.
 			XmlNode target = doc.SelectSingleNode("//" + key);
 			if (target == null)

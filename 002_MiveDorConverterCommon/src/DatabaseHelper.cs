@@ -530,6 +530,70 @@ namespace MiveDor.Converter.Common
             }
         }
 
+        // Get the jobs with their status and website for the jobs grid, oldest first
+        public static IQueryable<object> GetJobDetails(EntitiesModel dbContext)
+        {
+            try
+            {
+                var query = from j in dbContext.Jobs
+                            join s in dbContext.Status on j.StatusId equals s.StatusId into js
+                            from s in js.DefaultIfEmpty()
+                            join w in dbContext.SkylineInstances on j.SkylineInstanceId equals w.SkylineInstanceId into jw
+                            from w in jw.DefaultIfEmpty()
+                            orderby j.SubmittedDate
+                            select new
+                            {
+                                DocumentName = j.OriginalFilename,
+                                JobGuid = j.Guid,
+                                FileSize = j.FileSize,
+                                Status = s == null ? null : s.Name,
+                                SubmittedDate = j.SubmittedDate,
+                                SkylineUrl = w == null ? null : w.SkylineUrl
+                            };
+                return query;
+            }
+            catch (Exception e)
+            {
+                ErrorLog("Unexpected error: " + e.Message, "GetJobDetails");
+                return null;
+            }
+        }
+
+        public static IQueryable<object> GetErrors(EntitiesModel dbContext, DateTime fromDate)
+        {
+            return GetErrors(dbContext, fromDate, null);
+        }
+
+        // Errors dated from fromDate on, newest first, for one converter or (null) for all;
+        // errors with no converter or website are still listed
+        public static IQueryable<object> GetErrors(EntitiesModel dbContext, DateTime fromDate, string converterName)
+        {
+            try
+            {
+                var query = from err in dbContext.Errors
+                            join p in dbContext.PdfConverters on err.PdfConverterId equals p.PdfConverterId into ep
+                            from p in ep.DefaultIfEmpty()
+                            join s in dbContext.SkylineInstances on err.SkylineInstanceId equals s.SkylineInstanceId into es
+                            from s in es.DefaultIfEmpty()
+                            where err.Date >= fromDate && (converterName == null || (p != null && p.Name == converterName))
+                            orderby err.Date descending
+                            select new
+                            {
+                                Error_Date = err.Date,
+                                Error_Detail = err.Error1,
+                                PDF_Converter = p == null ? null : p.Name,
+                                URL = s == null ? null : s.SkylineUrl,
+                                Error_Function = err.Function
+                            };
+                return query;
+            }
+            catch (Exception e)
+            {
+                ErrorLog("Unexpected error: " + e.Message, "GetErrors");
+                return null;
+            }
+        }
+
         #endregion
         #region Methods called from the pdf converter service
 

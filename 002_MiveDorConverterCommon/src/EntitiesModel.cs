@@ -4,7 +4,6 @@ namespace MiveDor.Converter.Common {
 	using System;
 	using Telerik.OpenAccess;
 	using Telerik.OpenAccess.Metadata;
-	using Telerik.OpenAccess.Query;
 	using System.Linq;
 	
 	

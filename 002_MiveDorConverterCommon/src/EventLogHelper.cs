@@ -1,6 +1,6 @@
 using System;
 using System.Diagnostics;
-using ConverterEnums;
+using static MiveDor.Converter.Common.ConverterEnums;
 
 namespace MiveDor.Converter.Common
 {

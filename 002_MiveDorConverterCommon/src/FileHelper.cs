@@ -14,7 +14,7 @@ namespace MiveDor.Converter.Common
         {
             try
             {
-                FileInfo file = new FileInfo(node.Path + @"\" + job.Guid + ".pdf");
+                FileInfo file = new FileInfo(Path.Combine(node.Path, job.Guid + ".pdf"));
                 // Convert.ToInt32 throws for files over int.MaxValue bytes, and that also ends in
                 // 0.
                 return Convert.ToInt32(file.Length);

@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using Telerik.OpenAccess;
-using MiveDor.Converter.Entities;
-using Telerik.OpenAccess.Exceptions;
 
 namespace MiveDor.Converter.Common
 {

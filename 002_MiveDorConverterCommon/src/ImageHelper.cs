@@ -20,9 +20,7 @@ namespace MiveDor.Converter.Common
         {
             try
             {
-                // The whole PDF path is passed to Directory.GetFiles as its folder argument, so
-                // this only succeeds when a directory with that name exists.
-                string[] files = Directory.GetFiles(skylineInstance.DocumentsFolder + @"\" + job.Guid + @"\" + job.Guid + ".pdf");
+                string[] files = Directory.GetFiles(Path.Combine(skylineInstance.DocumentsFolder, job.Guid.ToString()), job.Guid + ".pdf");
                 if (files.Length == 1)
                 {
                     FileInfo file = new FileInfo(files[0]);
@@ -72,13 +70,13 @@ namespace MiveDor.Converter.Common
                     Image resizeBMP = img.GetThumbnailImage(newWidth, newHeight, null, IntPtr.Zero);
                     img.Dispose();
                     //removing the path from the filename and storing it here so the path can be changed
-                    string fileName = image.Substring(image.LastIndexOf("\\") + 1);
+                    string fileName = Path.GetFileName(image);
                     // The output name keeps only the page number, zero-padded to five digits, e.g.
                     // page 7 gives "00007".
                     string fileNumber = GenerateFileNumber(1000, GetFileNumber(fileName));
                     //setting up a filepath to save the images
 
-                    string filepath = node.Path + "\\" + fileNumber + "." + exten;
+                    string filepath = Path.Combine(node.Path, fileNumber + "." + exten);
                     //saving the image
                     resizeBMP.Save(filepath, format);
                     resizeBMP.Dispose();
@@ -131,10 +129,10 @@ namespace MiveDor.Converter.Common
 
                     img.Dispose();
                     //removing the path from the filename and storing it here so the path can be changed
-                    string fileName = image.Substring(image.LastIndexOf("\\") + 1);
+                    string fileName = Path.GetFileName(image);
                     string fileNumber = GenerateFileNumber(1000, GetFileNumber(fileName));
                     //setting up a filepath to save the images
-                    string filepath = node.Path + "\\" + fileNumber + "." + extn;
+                    string filepath = Path.Combine(node.Path, fileNumber + "." + extn);
                     //saving the image
                     resizeBMP.Save(filepath, format);
                     resizeBMP.Dispose();

@@ -5,9 +5,6 @@ namespace MiveDor.Converter.Common {
     using System.Data.Common;
     using Telerik.OpenAccess;
     using Telerik.OpenAccess.Metadata;
-    using Telerik.OpenAccess.Metadata.Fluent;
-    using Telerik.OpenAccess.Query;
-    using Telerik.OpenAccess.Metadata.Fluent.Advanced;
 
     /// <summary>
     /// Maps to the SkylineInstance table. Eleven persistent fields occupy slots 0 to 10, ordered by

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Telerik.OpenAccess;
 using Telerik.OpenAccess.Metadata;
-using ConverterEnums;
 
 namespace MiveDor.Converter.Common
 {

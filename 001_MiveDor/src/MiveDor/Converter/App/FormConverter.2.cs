@@ -33,7 +33,7 @@ namespace MiveDor.Converter.App
             DebugLog("Connected to the database. Adding the statuses if not already present");
 
             string error = string.Empty;
-            if (!DatabaseHelper.CheckStatuses(dbContext, ref error))
+            if (!DatabaseHelper.CheckStatuses(dbContext, out error))
             {
                 ErrorLog(@"Error checking the Status values in the SkylineConverter database: " + error, "Continue");
                 MessageBox.Show(@"Error checking the Status values in the SkylineConverter database" + "\n\n" + error, 

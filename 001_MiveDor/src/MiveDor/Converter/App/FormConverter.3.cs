@@ -599,13 +599,13 @@ namespace MiveDor.Converter.App
             try
             {
                 FileInfo fi = null;
-                if (File.Exists(_node.Path + "\\" + _job.Guid + ".pdf"))
+                if (File.Exists(Path.Combine(_node.Path, _job.Guid + ".pdf")))
                 {
-                    fi = new FileInfo(_node.Path + "\\" + _job.Guid + ".pdf");
+                    fi = new FileInfo(Path.Combine(_node.Path, _job.Guid + ".pdf"));
                 }
-                if (File.Exists(_node.Path + "\\" + _job.Guid + ".zip"))
+                if (File.Exists(Path.Combine(_node.Path, _job.Guid + ".zip")))
                 {
-                    fi = new FileInfo(_node.Path + "\\" + _job.Guid + ".zip");
+                    fi = new FileInfo(Path.Combine(_node.Path, _job.Guid + ".zip"));
                 }
 
                 if (fi != null)
@@ -781,7 +781,7 @@ namespace MiveDor.Converter.App
                 // Sets up the Neevia Converter
                 intCounter = 1;
                 DebugLog("Setting up Neevia Converter");
-                var converter = (docConverter)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("01DFEFEE-D2DA-4F55-AA57-746A3DFB3151")));
+                var converter = new docConverter();
                 // For example, a timeout of 5 gives 300 seconds.
                 int i_NeeviaTimeout = _neeviaTimeout * 60;  // full timeout in seconds
                 DebugLog("Neevia Timeout in seconds: " + i_NeeviaTimeout);
@@ -912,7 +912,7 @@ namespace MiveDor.Converter.App
         public int GetPageCount()
         {
             // Get the page count of the PDF file
-            var file =  $@"{_node.Path}\{_job.Guid}.pdf"; // * Get the page count of the GUID, not the original file!
+            var file =  Path.Combine(_node.Path, _job.Guid + ".pdf"); // * Get the page count of the GUID, not the original file!
             if (!File.Exists(file))
                 return 0;
             int iPageCount=-1;

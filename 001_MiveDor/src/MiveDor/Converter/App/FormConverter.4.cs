@@ -59,7 +59,7 @@ namespace MiveDor.Converter.App
                 string tempPdf = Path.Combine(_node.Path, "page1.pdf");
 
                 //extract the Page 1
-                var dc1pdf = (Neevia.docConverter)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("01DFEFEE-D2DA-4F55-AA57-746A3DFB3151")));
+                var dc1pdf = new docConverter();
 
                 // Extracts page 1 only (first and last page both 1) into page1.pdf. A result of 0
                 // means success.
@@ -137,10 +137,10 @@ namespace MiveDor.Converter.App
                 try
                 {
                     if (File.Exists(Path.Combine(_node.Path, "00001.jpg")))
-                        File.Copy(Path.Combine(_node.Path, "00001.jpg"), Path.Combine(_skylineInstance.DocumentsFolder + "\\" + _job.Guid, "00001.jpg"));
+                        File.Copy(Path.Combine(_node.Path, "00001.jpg"), Path.Combine(_skylineInstance.DocumentsFolder, _job.Guid.ToString(), "00001.jpg"));
 
                     if (File.Exists(Path.Combine(_node.Path, "00001.jpeg")))
-                        File.Copy(Path.Combine(_node.Path, "00001.jpeg"), Path.Combine(_skylineInstance.DocumentsFolder + "\\" + _job.Guid, "00001.jpeg"));
+                        File.Copy(Path.Combine(_node.Path, "00001.jpeg"), Path.Combine(_skylineInstance.DocumentsFolder, _job.Guid.ToString(), "00001.jpeg"));
                 }
                 catch (Exception ex)
                 {
@@ -203,7 +203,7 @@ namespace MiveDor.Converter.App
                     // and leaves the remaining files behind.
                     if (!(nextFile.Name.StartsWith(_job.Guid.ToString())) && nextFile.Name.ToLower() != "00001.jpg" && nextFile.Name.ToLower() != "00001.jpeg")
                     {
-                        File.Move(nextFile.FullName, Path.Combine(_skylineInstance.DocumentsFolder + "\\" + _job.Guid, nextFile.Name));
+                        File.Move(nextFile.FullName, Path.Combine(_skylineInstance.DocumentsFolder, _job.Guid.ToString(), nextFile.Name));
                     }
                 }
             }
@@ -224,8 +224,8 @@ namespace MiveDor.Converter.App
             {
                 // File.Copy without overwrite throws if the target exists. This check lets a rerun
                 // of the job get past this step.
-                if (File.Exists(Path.Combine(_skylineInstance.DocumentsFolder + "\\" + _job.Guid, _job.Guid + ".pdf")) == false)
-                    File.Copy(Path.Combine(_node.Path, _job.Guid + ".pdf"), Path.Combine(_skylineInstance.DocumentsFolder + "\\" + _job.Guid, _job.Guid + ".pdf"));
+                if (File.Exists(Path.Combine(_skylineInstance.DocumentsFolder, _job.Guid.ToString(), _job.Guid + ".pdf")) == false)
+                    File.Copy(Path.Combine(_node.Path, _job.Guid + ".pdf"), Path.Combine(_skylineInstance.DocumentsFolder, _job.Guid.ToString(), _job.Guid + ".pdf"));
             }
             catch (Exception ex)
             {
@@ -237,7 +237,7 @@ namespace MiveDor.Converter.App
 
             try
             {
-                var dc1 = (Neevia.docConverter)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("01DFEFEE-D2DA-4F55-AA57-746A3DFB3151")));
+                var dc1 = new docConverter();
 
                 // The same 1800 value is used for the converter and both parser timeouts. Keep
                 // them in step.
@@ -364,7 +364,7 @@ namespace MiveDor.Converter.App
                 // exists the job fails.
                 if (File.Exists(fileName))
                 {
-                    serverFile = Path.Combine(_skylineInstance.DocumentsFolder + "\\" + _job.Guid, _job.Guid + ".pdf");
+                    serverFile = Path.Combine(_skylineInstance.DocumentsFolder, _job.Guid.ToString(), _job.Guid + ".pdf");
                     DebugLog("Copying PDF file to the server: " + serverFile);
                 }
                 else
@@ -379,7 +379,7 @@ namespace MiveDor.Converter.App
 
                     if (File.Exists(fileName))
                     {
-                        serverFile = Path.Combine(_skylineInstance.DocumentsFolder + "\\" + _job.Guid, _job.Guid + ".zip");
+                        serverFile = Path.Combine(_skylineInstance.DocumentsFolder, _job.Guid.ToString(), _job.Guid + ".zip");
                         DebugLog("Copying ZIP file to the server: " + serverFile);
                     }
                     else
@@ -418,7 +418,7 @@ namespace MiveDor.Converter.App
 
                 DebugLog("Thumbnail image name: " + fileName);
 
-                serverFile = Path.Combine(_skylineInstance.DocumentsFolder + "\\" + _job.Guid, "00001.jpg");
+                serverFile = Path.Combine(_skylineInstance.DocumentsFolder, _job.Guid.ToString(), "00001.jpg");
 
                 DebugLog("Copying small jpg thumbnail to the server: " + serverFile);
 

@@ -646,15 +646,5 @@ namespace MiveDor.Converter.App {
                 _debugMode = false;
             }
         }
-
-        /// <summary>
-        /// Releases the designer-created components along with the form.
-        /// </summary>
-        protected override void Dispose(bool disposing) {
-            if (disposing && components != null) {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
     }
 }

@@ -53,7 +53,6 @@ namespace MiveDor.Converter.App
         private static int _neeviaTimeout;
         private static BackgroundWorker _bwKillOffice;
         private List<SkylineWebsite> _skyineWebsites;
-        private IContainer components;
         private TabControl tabControl1;
         private TabPage tabPage1;
         private GroupBox groupBox2;
@@ -401,7 +400,7 @@ namespace MiveDor.Converter.App
         void bw_ConnectToSQLCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             DbOperation result = (DbOperation) e.Result;
-            if (result == DbOperation.NeedsCreating)
+            if (result == DbOperation.DatabaseNotExists)
             {
                 ErrorLog("The database does not exist", "bw_ConnectToSQLCompleted");
 
@@ -462,7 +461,7 @@ namespace MiveDor.Converter.App
                         string msg = string.Empty;
                         // The statuses are seeded only when nothing could be read. If seeding
                         // fails, the program stops, because it cannot continue without them.
-                        if (!DatabaseHelper.CheckStatuses(dbContext, ref msg)) // The table is empty, so add the statuses
+                        if (!DatabaseHelper.CheckStatuses(dbContext, out msg)) // The table is empty, so add the statuses
                         {
                             ErrorLog("Error adding the statuses to the Status table: " + msg, "bw_ConnectToSQLCompleted");
                             MessageBox.Show("Error adding the statuses to the Status table. Unable to continue.\n\n " + msg, "Critial Error", MessageBoxButtons.OKCancel, MessageBoxIcon.Error);
@@ -594,7 +593,7 @@ namespace MiveDor.Converter.App
             string res = string.Empty;
             // Returns false after both showing and logging the helper's message, so callers need
             // not report the failure again.
-            if (!DatabaseHelper.DeleteSkylineConverterDatabase(connectionString, ref res))
+            if (!DatabaseHelper.DeleteSkylineConverterDatabase(connectionString, out res))
             {
                 MessageBox.Show("The existing database SkylineConverter needs to be deleted and re-created but an error was encountered. Unable to continue.\n\n" + res, @"Unable to delete the database SkylineConverter", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 ErrorLog("The existing database SkylineConverter needs to be deleted and re-created but an error was encountered. Unable to continue: " + res, "DeleteSkylineConverterDatabase");

@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using MiveDor.Converter.App;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace MiveDor.Tests
+{
+    /// <summary>
+    /// The code keeps its settings and logs under relative folders such as "C:\Skyline", so the tests
+    /// run in the working folder test.sh gives them ($TEST_FOLDER: run/test, where the Neevia install step ran).
+    /// </summary>
+    public static class TestEnvironment
+    {
+        public static readonly string Folder = Environment.GetEnvironmentVariable("TEST_FOLDER") ?? Directory.GetCurrentDirectory();
+        public static readonly string SqlInstance = "127.0.0.1," + (Environment.GetEnvironmentVariable("SQLSTUB_PORT") ?? "14330");
+        public static readonly string SqlPassword = Environment.GetEnvironmentVariable("SQLSTUB_PASSWORD") ?? "Admin123";
+
+        public static void Enter()
+        {
+            Directory.SetCurrentDirectory(Folder);
+        }
+    }
+
+    /// <summary>
+    /// Drives the program's form as a user would: on a thread of its own, answering each message box
+    /// as it opens and keeping its text.
+    /// </summary>
+    public class FormDriver
+    {
+        public readonly List<string> Messages = new List<string>();
+        public readonly Queue<DialogResult> Answers = new Queue<DialogResult>();
+        public FormConverter Form;
+
+        public static FormDriver Run(Action<FormDriver> test)
+        {
+            TestEnvironment.Enter();
+            var driver = new FormDriver();
+            Exception failure = null;
+            var thread = new Thread(() =>
+            {
+                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) => driver.CloseDialogs();
+                timer.Start();
+                try
+                {
+                    driver.Form = new FormConverter();
+                    driver.Form.Show();
+                    Application.DoEvents();
+                    test(driver);
+                }
+                catch (Exception ex) { failure = ex; }
+                finally
+                {
+                    timer.Dispose();
+                    driver.Form?.Dispose();
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (failure != null) throw new Exception(failure.Message, failure);
+            return driver;
+        }
+
+        private void CloseDialogs()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+            {
+                Messages.Add(f.Text + ": " + string.Join(" ", f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Where(field => field.FieldType == typeof(string)).Select(field => field.GetValue(f))));
+                f.DialogResult = Answers.Count > 0 ? Answers.Dequeue() : DialogResult.OK;
+            }
+        }
+
+        /// <summary>Waits, with the form's messages running, until the condition holds.</summary>
+        public void WaitFor(Func<bool> condition, int seconds = 30)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!condition() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(condition(), "timed out");
+        }
+
+        public T Get<T>(string name) => (T)Member(name).GetValue(Form);
+
+        public void Set(string name, object value) => Member(name).SetValue(Form, value);
+
+        /// <summary>Runs an event handler of the form as its control would.</summary>
+        public void Click(string handler)
+        {
+            MethodInfo method = typeof(FormConverter).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic);
+            Type argsType = method.GetParameters()[1].ParameterType;
+            method.Invoke(Form, new[] { null, argsType.GetConstructor(Type.EmptyTypes) != null ? Activator.CreateInstance(argsType) : null });
+            Application.DoEvents();
+        }
+
+        private static FieldInfo Member(string name) =>
+            typeof(FormConverter).GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+    }
+}
