@@ -1,17 +1,18 @@
 // Tests of the rules DatabaseHelper's jobs rest on, run through an EntitiesModel (the ORM stand-in)
-// over a fresh database on the SQL Server stand-in (port from SQLSTUB_PORT, default 14330).
+// over a fresh database on the SQL Server stand-in (TestEnvironment: port from SQLSTUB_PORT, default 14330).
 using System;
 using System.Data.SqlClient;
 using System.Linq;
-using System.Reflection;
+using System.IO;
 using MiveDor.Converter.Common;
-using Telerik.OpenAccess;
+using MiveDor.Tests;
+using Skyline.Upgrade.Classes;
 using Xunit;
 
 public class OrmTests : IDisposable
 {
-    static readonly string Server = "Data Source=127.0.0.1," + (Environment.GetEnvironmentVariable("SQLSTUB_PORT") ?? "14330") +
-        ";User ID=" + (Environment.GetEnvironmentVariable("SQLSTUB_USER") ?? "sa") + ";Password=" + (Environment.GetEnvironmentVariable("SQLSTUB_PASSWORD") ?? "sa") + ";";
+    static readonly string User = Environment.GetEnvironmentVariable("SQLSTUB_USER") ?? "sa";
+    static readonly string Server = "Data Source=" + TestEnvironment.SqlInstance + ";User ID=" + User + ";Password=" + TestEnvironment.SqlPassword + ";";
     readonly string name = "OrmTests" + Guid.NewGuid().ToString("N");
     readonly string conn;
     readonly EntitiesModel db;
@@ -19,13 +20,12 @@ public class OrmTests : IDisposable
 
     public OrmTests()
     {
+        TestEnvironment.Enter();
         conn = Server + "Initial Catalog=" + name + ";";
         Run(Server, "CREATE DATABASE [" + name + "]");
-        // The six tables, with the columns and types the entities' [Column] attributes give.
-        Run(conn, string.Join("\n", new[] { typeof(Status), typeof(SkylineInstance), typeof(PdfConverter), typeof(Job), typeof(Error), typeof(ConversionHistory) }
-            .Select(t => "CREATE TABLE [" + t.GetCustomAttribute<TableAttribute>().Name + "] (" + string.Join(", ", t.GetProperties()
-                .Select(p => p.GetCustomAttribute<ColumnAttribute>()).Where(c => c != null)
-                .Select(c => "[" + c.Name + "] " + c.SqlType + (c.SqlType == "nvarchar" ? "(" + c.Length + ")" : "") + (c.IsPrimaryKey ? " PRIMARY KEY" : " NULL"))) + ");")));
+        // The six tables, as the program's connect makes them: the schema upgrade from the snapshot.
+        RedgateHelper.UpdateDbFromSnapShot(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SkylineConverter.snp"), TestEnvironment.SqlInstance, name, User, TestEnvironment.SqlPassword, "", out int step);
+        Assert.Equal(0, step);
         db = new EntitiesModel(conn);
         Assert.True(DatabaseHelper.CheckStatuses(db, out string error), error);
         ready = DatabaseHelper.GetStatusId("Ready", db);
@@ -58,7 +58,7 @@ public class OrmTests : IDisposable
 
     Job AddJob(PdfConverter p, DateTime submitted)
     {
-        var j = new Job { Guid = Guid.NewGuid(), Filename = "f.doc", OriginalFilename = "o.doc", StatusId = ready, PdfConverterId = p.PdfConverterId, SubmittedDate = submitted };
+        var j = new Job { Guid = Guid.NewGuid(), Filename = "f.doc", FileExtn = ".doc", OriginalFilename = "o.doc", StatusId = ready, PdfConverterId = p.PdfConverterId, SubmittedDate = submitted };
         DatabaseHelper.SaveObjectToDb(db, j);
         return j;
     }
@@ -141,7 +141,7 @@ public class OrmTests : IDisposable
     public void ErrorsAndJobDetailsKeepRowsWithoutConverterOrWebsite()
     {
         PdfConverter p = Converter("p", 1);
-        var site = new SkylineInstance { SkylineName = "site", SkylineUrl = "127.0.0.1:8081" };
+        var site = new SkylineInstance { SkylineName = "site", SkylineUrl = "127.0.0.1:8081", UploadFolder = "u", DocumentsFolder = "d", ErrorsFolder = "e", UploadedDriverFolder = "v" };
         DatabaseHelper.SaveObjectToDb(db, site);
         DatabaseHelper.AddError(db, new Error { Error1 = "lonely", Function = "F", Date = DateTime.Now });
         DatabaseHelper.AddError(db, new Error { Error1 = "mine", Function = "G", Date = DateTime.Now, PdfConverterId = p.PdfConverterId, SkylineInstanceId = site.SkylineInstanceId });

@@ -33,8 +33,8 @@ namespace RedGate.SQLCompare.Engine
     }
 
     /// <summary>
-    /// A set of named comparison options. This engine reads no users, owners or permissions and
-    /// matches names without regard to case, so the named options leave its work unchanged.
+    /// A set of named comparison options. This engine reads no users, owners or permissions, so only
+    /// CaseSensitiveObjectDefinition changes its work: view definitions then compare with case.
     /// </summary>
     public sealed class Options
     {
@@ -54,6 +54,11 @@ namespace RedGate.SQLCompare.Engine
         public Options Plus(params Options[] options)
         {
             return new Options(_names.Concat(options.SelectMany(o => o._names)).ToArray());
+        }
+
+        internal bool Has(Options option)
+        {
+            return _names.IsSupersetOf(option._names);
         }
     }
 
@@ -102,7 +107,7 @@ namespace RedGate.SQLCompare.Engine
         public string Name;
         public ObjectType Kind;
         public List<Column> Columns = new List<Column>();
-        /// <summary>The CREATE VIEW text of a view read from a snapshot.</summary>
+        /// <summary>The CREATE VIEW text of a view.</summary>
         public string Definition;
 
         public Column Find(string name)
@@ -110,8 +115,10 @@ namespace RedGate.SQLCompare.Engine
             return Columns.FirstOrDefault(c => string.Equals(c.Name, name, StringComparison.OrdinalIgnoreCase));
         }
 
-        public bool SameAs(SchemaObject other)
+        public bool SameAs(SchemaObject other, bool caseSensitive)
         {
+            if (Kind == ObjectType.View)
+                return string.Equals(Definition?.Trim(), other.Definition?.Trim(), caseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase);
             return Columns.Count == other.Columns.Count && Columns.All(c => other.Find(c.Name) is Column o && o.SameAs(c) && o.Key == c.Key);
         }
     }
@@ -120,7 +127,7 @@ namespace RedGate.SQLCompare.Engine
     {
         internal List<SchemaObject> Objects = new List<SchemaObject>();
 
-        /// <summary>Reads the tables and views of the live database with their columns and primary keys.</summary>
+        /// <summary>Reads the tables of the live database with their columns and primary keys, and its views with their definitions.</summary>
         public void Register(ConnectionProperties connectionProperties, Options options)
         {
             var objects = new List<SchemaObject>();
@@ -146,6 +153,7 @@ namespace RedGate.SQLCompare.Engine
                 });
                 Read(connection, "SELECT k.TABLE_NAME, k.COLUMN_NAME FROM INFORMATION_SCHEMA.TABLE_CONSTRAINTS c JOIN INFORMATION_SCHEMA.KEY_COLUMN_USAGE k ON k.CONSTRAINT_NAME = c.CONSTRAINT_NAME WHERE c.CONSTRAINT_TYPE = 'PRIMARY KEY'",
                     r => objects.First(o => o.Name == r.GetString(0)).Find(r.GetString(1)).Key = true);
+                Read(connection, "SELECT TABLE_NAME, VIEW_DEFINITION FROM INFORMATION_SCHEMA.VIEWS", r => objects.First(o => o.Name == r.GetString(0)).Definition = r.GetString(1));
             }
             Objects = objects;
         }
@@ -159,9 +167,9 @@ namespace RedGate.SQLCompare.Engine
         }
 
         /// <summary>
-        /// Reads a snapshot: a Snapshot element holding Table and View elements (attribute Name), each
-        /// with Column elements (Name, Type, optional Length as a number or max, Nullable and PrimaryKey
-        /// as true or false); a View also holds its CREATE VIEW text in a Definition element.
+        /// Reads a snapshot: a Snapshot element holding Table and View elements (attribute Name); a Table
+        /// holds Column elements (Name, Type, optional Length as a number or max, Nullable and PrimaryKey
+        /// as true or false), a View its CREATE VIEW text in a Definition element.
         /// </summary>
         public void LoadFromDisk(string path)
         {
@@ -202,7 +210,7 @@ namespace RedGate.SQLCompare.Engine
                     {
                         Name = name,
                         DatabaseObjectType = kind,
-                        Type = in2 == null ? DifferenceType.OnlyIn1 : in1 == null ? DifferenceType.OnlyIn2 : in1.SameAs(in2) ? DifferenceType.Equal : DifferenceType.Different,
+                        Type = in2 == null ? DifferenceType.OnlyIn1 : in1 == null ? DifferenceType.OnlyIn2 : in1.SameAs(in2, options.Has(Options.CaseSensitiveObjectDefinition)) ? DifferenceType.Equal : DifferenceType.Different,
                         ObjectIn1 = in1,
                         ObjectIn2 = in2
                     });

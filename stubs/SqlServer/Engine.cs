@@ -156,25 +156,26 @@ namespace SqlServerStub
             string first = words[0].Up, two = words.Count > 1 ? first + " " + words[1].Up : first;
             ushort status = (ushort)(more ? 1 : 0);
             bool sqlite = false;
+            int column = 0;
             string Arg(int i) => words.Count > i ? words[i].Name : throw new SqlError(102, "Incorrect syntax near '" + words.Last().Text + "'.");
 
             lock (Lock)
             {
                 if (first == "USE")
                 {
-                    string name = Databases().FirstOrDefault(n => n.Equals(Arg(1), StringComparison.OrdinalIgnoreCase));
+                    string name = FindDatabase(Arg(1));
                     if (name == null) throw new SqlError(911, "Database '" + Arg(1) + "' does not exist. Make sure that the name is entered correctly.");
                     s.UseDatabase(name);
                 }
                 else if (two == "CREATE DATABASE")
                 {
-                    if (Databases().Any(n => n.Equals(Arg(2), StringComparison.OrdinalIgnoreCase)))
+                    if (FindDatabase(Arg(2)) != null)
                         throw new SqlError(1801, "Database '" + Arg(2) + "' already exists. Choose a different database name.");
                     File.WriteAllBytes(Path.Combine(DataDir, Arg(2) + ".db"), new byte[0]);
                 }
                 else if (two == "DROP DATABASE")
                 {
-                    string name = Databases().FirstOrDefault(n => n.Equals(Arg(2), StringComparison.OrdinalIgnoreCase));
+                    string name = FindDatabase(Arg(2));
                     if (name == null) throw new SqlError(3701, "Cannot drop the database '" + Arg(2) + "', because it does not exist or you do not have permission.");
                     for (int wait = 0; wait < 40 && SessionsIn(name, null).Length > 0; wait++) System.Threading.Thread.Sleep(50);
                     if (SessionsIn(name, null).Length > 0) throw new SqlError(3702, "Cannot drop database \"" + name + "\" because it is currently in use.");
@@ -182,7 +183,7 @@ namespace SqlServerStub
                 }
                 else if (two == "ALTER DATABASE")
                 {
-                    if (FindDatabaseUnlocked(Arg(2)) == null) throw new SqlError(5011, "User does not have permission to alter database '" + Arg(2) + "', the database does not exist, or the database is not in a state that allows access checks.");
+                    if (FindDatabase(Arg(2)) == null) throw new SqlError(5011, "User does not have permission to alter database '" + Arg(2) + "', the database does not exist, or the database is not in a state that allows access checks.");
                     if (words.Any(t => t.Up == "SINGLE_USER"))
                         foreach (var other in SessionsIn(Arg(2), s)) other.Kill();
                 }
@@ -205,16 +206,12 @@ namespace SqlServerStub
                 {
                 }
                 else if (first == "ALTER" && words.Count > 5 && words.FindIndex(t => t.Up == "COLUMN") is int at && at > 3 && words[at - 1].Up == "ALTER")
-                    AlterColumn(s, st, words, at);
+                    column = at;
                 else sqlite = true;
             }
+            if (column > 0) AlterColumn(s, st, words, column);
             if (sqlite) Sqlite(s, st, parameters, done, status);
             else s.Done(done, status, 0, 0);
-        }
-
-        static string FindDatabaseUnlocked(string name)
-        {
-            return Databases().FirstOrDefault(n => n.Equals(name, StringComparison.OrdinalIgnoreCase));
         }
 
         // ---- SQLite ----

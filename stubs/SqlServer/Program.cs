@@ -22,7 +22,8 @@
 //   (-1), CLUSTERED/NONCLUSTERED dropped. CREATE TABLE keeps its declared types (e.g. nvarchar(50),
 //   nvarchar(max), ntext, uniqueidentifier, int, bit, datetime, float; PRIMARY KEY inline or as
 //   CONSTRAINT [PK_x] PRIMARY KEY ([a])); ALTER TABLE [t] ADD [c] type NULL (one column each);
-//   DROP TABLE; CREATE VIEW [v] AS SELECT ...; DROP VIEW. No WITH (...) ON [PRIMARY] clauses.
+//   ALTER TABLE [t] ALTER COLUMN [c] type NULL (answered by rebuilding the table); ALTER TABLE [t]
+//   DROP COLUMN [c]; DROP TABLE; CREATE VIEW [v] AS SELECT ...; DROP VIEW. No WITH (...) ON [PRIMARY].
 //   Result columns are typed from the declared column types; values are stored as: uniqueidentifier
 //   upper-case text, datetime 'yyyy-MM-dd HH:mm:ss.fff', bit 0/1, float real, nvarchar text.
 // - Catalog views (queried with any SQLite SELECT; names compare case-insensitively):

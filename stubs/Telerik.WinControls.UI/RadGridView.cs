@@ -82,7 +82,16 @@ namespace Telerik.WinControls.UI
     {
         readonly DataGridViewColumn column;
         internal GridViewDataColumn(DataGridViewColumn column) { this.column = column; }
-        public int Width { get => column.Width; set { column.FillWeight = value; column.Width = value; } }
+        public int Width
+        {
+            get => column.Width;
+            set
+            {
+                column.FillWeight = value;
+                column.Width = value;
+                column.DataGridView.PerformLayout(); // Mono shares out the fill widths again only on layout
+            }
+        }
         /// <summary>Sizes the column to its widest cell or header.</summary>
         public void BestFit()
         {
