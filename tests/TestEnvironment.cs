@@ -59,7 +59,13 @@ namespace MiveDor.Tests
                 finally
                 {
                     timer.Dispose();
-                    driver.Form?.Dispose();
+                    // The connect starts timers that would go on polling after the test.
+                    if (driver.Form != null)
+                    {
+                        driver.Get<System.Timers.Timer>("_timer")?.Stop();
+                        driver.Get<System.Timers.Timer>("_timerWatchdog")?.Stop();
+                        driver.Form.Dispose();
+                    }
                 }
             });
             thread.SetApartmentState(ApartmentState.STA);
