@@ -37,6 +37,8 @@ namespace MiveDor.Tests
         public readonly List<string> Messages = new List<string>();
         public readonly Queue<DialogResult> Answers = new Queue<DialogResult>();
         public FormConverter Form;
+        /// <summary>Called with each modal dialog before it is answered, e.g. to press a dialog's own button.</summary>
+        public Action<Form> OnDialog;
 
         public static FormDriver Run(Action<FormDriver> test)
         {
@@ -52,6 +54,9 @@ namespace MiveDor.Tests
                 {
                     driver.Form = new FormConverter();
                     driver.Form.Show();
+                    // Mono's own WinForms context posts to the first thread that made a control in the
+                    // process; this one brings a BackgroundWorker's completion back to this thread.
+                    SynchronizationContext.SetSynchronizationContext(new FormContext(driver.Form));
                     Application.DoEvents();
                     test(driver);
                 }
@@ -75,10 +80,18 @@ namespace MiveDor.Tests
             return driver;
         }
 
+        sealed class FormContext : SynchronizationContext
+        {
+            readonly Control control;
+            public FormContext(Control control) { this.control = control; }
+            public override void Post(SendOrPostCallback d, object state) => control.BeginInvoke(d, state);
+        }
+
         private void CloseDialogs()
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
             {
+                OnDialog?.Invoke(f);
                 Messages.Add(f.Text + ": " + string.Join(" ", f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
                     .Where(field => field.FieldType == typeof(string)).Select(field => field.GetValue(f))));
                 f.DialogResult = Answers.Count > 0 ? Answers.Dequeue() : DialogResult.OK;

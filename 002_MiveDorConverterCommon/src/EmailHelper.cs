@@ -83,8 +83,8 @@ namespace MiveDor.Converter.Common
 
 
         /// <summary>
-        /// Always uses the process's default credentials; every attachment entry must be a file
-        /// path string.
+        /// Sends no credentials (Mono has no default logon credentials: setting
+        /// UseDefaultCredentials throws there); every attachment entry must be a file path string.
         /// </summary>
         public static string SendMessageWithAttachment(string emailServer, string sendTo, string sendFrom, string sendSubject, string sendMessage, ArrayList attachments)
         {
@@ -104,7 +104,7 @@ namespace MiveDor.Converter.Common
                     email.Attachments.Add(data);
                 }
 
-                SmtpClient server = new SmtpClient(emailServer) {UseDefaultCredentials = true};
+                SmtpClient server = new SmtpClient(emailServer);
                 server.Send(email);
 
                 // A success text never starts with "!", unlike the failures from SendEmail.
@@ -154,14 +154,10 @@ namespace MiveDor.Converter.Common
                 SmtpClient emailClient = new SmtpClient(serverAddress);
 
                 // Explicit credentials are used only when both username and password are
-                // non-empty.
+                // non-empty; otherwise none are sent (Mono has no default logon credentials).
                 if (!String.IsNullOrEmpty(username) && !String.IsNullOrEmpty(password))
                 {
                     emailClient.Credentials = new System.Net.NetworkCredential(username, password);
-                }
-                else
-                {
-                    emailClient.UseDefaultCredentials = true;
                 }
                 emailClient.Send(email);
                 return "Message sent to " + sendTo + " at " + DateTime.Now + ".";

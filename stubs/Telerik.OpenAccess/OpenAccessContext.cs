@@ -195,6 +195,17 @@ namespace Telerik.OpenAccess
             }
         }
 
+        internal int Count(Type type)
+        {
+            lock (Sync)
+                using (DbConnection connection = Open())
+                using (DbCommand command = connection.CreateCommand())
+                {
+                    command.CommandText = "SELECT COUNT(*) FROM " + Quote(EntityMap.For(type).Table);
+                    return Convert.ToInt32(command.ExecuteScalar());
+                }
+        }
+
         static string Quote(string name)
         {
             return "[" + name + "]";

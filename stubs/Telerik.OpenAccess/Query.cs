@@ -67,6 +67,10 @@ namespace Telerik.OpenAccess
 
         public TResult Execute<TResult>(Expression expression)
         {
+            // Count() of a whole set is sent as SELECT COUNT(*), as an ORM does, without reading the rows.
+            Expression source = (expression as MethodCallExpression)?.Method.Name == "Count" && ((MethodCallExpression)expression).Arguments.Count == 1 ? ((MethodCallExpression)expression).Arguments[0] : null;
+            while (source is MethodCallExpression select && select.Method.Name == "Select") source = select.Arguments[0];
+            if ((source as ConstantExpression)?.Value is IEntitySet set && ((IQueryable)set).Expression == source) return (TResult)(object)Context.Count(set.ElementType);
             lock (Context.Sync) return inMemory.Execute<TResult>(new Loader().Visit(expression));
         }
 

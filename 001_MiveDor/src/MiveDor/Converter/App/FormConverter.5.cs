@@ -576,9 +576,9 @@ namespace MiveDor.Converter.App {
             export.FileExtension = "csv";
             // The path and file name are fixed, and the extension set above gives
             // ExportedError.csv, the file named in the message below.
-            string path = "C:\\Skyline\\Logfiles\\";
+            string path = "C:\\Skyline\\Logfiles";
             string fileName ="ExportedError";
-            export.RunExport(path + fileName);
+            export.RunExport(Path.Combine(path, fileName));
             MessageBox.Show("Errors exported to C:\\Skyline\\Logfiles\\ExportedError.csv", "Export Complete", MessageBoxButtons.OK, MessageBoxIcon.Information); 
         }
 
