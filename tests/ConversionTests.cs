@@ -29,7 +29,7 @@ namespace MiveDor.Tests
 
         public ConversionTests()
         {
-            TestEnvironment.Enter();
+            TestEnvironment.EnterWithoutSkylineConverter();
             if (Directory.Exists(Web)) Directory.Delete(Web, true);
             Directory.CreateDirectory(docs);
             Directory.CreateDirectory(upload);

@@ -78,11 +78,10 @@ namespace MiveDor.Tests
         [Fact]
         public void AConversionErrorAndTakingTheConverterOfflineAreMailed()
         {
-            TestEnvironment.Enter();
+            TestEnvironment.EnterWithoutSkylineConverter();
             string to = Address(), admin = "Data Source=" + TestEnvironment.SqlInstance + ";User ID=sa;Password=" + TestEnvironment.SqlPassword + ";";
             foreach (var setting in new[] { "SmtpAddress=127.0.0.1", "StmpUsername=", "EmailTo=" + to, "EmailFrom=converter@example.com", "CompanyName=Acme", "EmailErrors=True" })
                 ConfigHelper.Save(setting.Split('=')[0], setting.Split('=')[1]);
-            DatabaseHelper.DeleteSkylineConverterDatabase(admin, out _);
             Assert.Equal(DbOperation.Success, DatabaseHelper.NonQuery(admin, "CREATE DATABASE [SkylineConverter]"));
             var site = SkylineSite.Site.Listen("127.0.0.1:14439", null);
             try
@@ -131,7 +130,6 @@ namespace MiveDor.Tests
                 site.Close();
                 ConfigHelper.Save("EmailErrors", "False");
                 SqlConnection.ClearAllPools();
-                DatabaseHelper.DeleteSkylineConverterDatabase(admin, out _);
             }
         }
 

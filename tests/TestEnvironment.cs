@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using MiveDor.Converter.App;
+using MiveDor.Converter.Common;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -25,6 +27,16 @@ namespace MiveDor.Tests
         public static void Enter()
         {
             Directory.SetCurrentDirectory(Folder);
+        }
+
+        /// <summary>Enters the folder and drops a SkylineConverter left by a test that failed before its clean-up.</summary>
+        public static void EnterWithoutSkylineConverter()
+        {
+            Enter();
+            string master = "Data Source=" + SqlInstance + ";Initial Catalog=master;User ID=sa;Password=" + SqlPassword;
+            SqlConnection.ClearAllPools();
+            if (DatabaseHelper.CheckDatabaseExists(new SqlConnection(master), "SkylineConverter") == DbOperation.Success)
+                DatabaseHelper.DeleteSkylineConverterDatabase(master, out _);
         }
     }
 
