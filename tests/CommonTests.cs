@@ -61,12 +61,23 @@ namespace MiveDor.Tests
             DebugHelper.LogMessage("after rollover", "Test.txt");
             Assert.True(new FileInfo(old).Length > 2 * 1024 * 1024);
             Assert.Single(File.ReadAllLines(log));
+
+            // Where the log folder cannot be made (a file holds its name), the line is lost but the caller goes on.
+            string elsewhere = Path.Combine(TestEnvironment.Folder, "nolog");
+            Directory.CreateDirectory(elsewhere);
+            File.WriteAllText(Path.Combine(elsewhere, LogFolder), "");
+            Directory.SetCurrentDirectory(elsewhere);
+            try { DebugHelper.LogMessage("lost", "Test.txt"); }
+            finally { TestEnvironment.Enter(); }
         }
 
         [Fact]
         public void EmailAddressesAreValidated()
         {
             Assert.True(EmailHelper.ValidateEmailAddress("alerts@example.com"));
+            Assert.True(EmailHelper.ValidateEmailAddress("first.last@my-site2.example.co.uk"));
+            Assert.True(EmailHelper.ValidateEmailAddress("alerts@1and1.info"));
+            Assert.False(EmailHelper.ValidateEmailAddress("alerts@example.com, boss"));
             Assert.False(EmailHelper.ValidateEmailAddress("alerts.example.com"));
             Assert.False(EmailHelper.ValidateEmailAddress(""));
         }

@@ -171,18 +171,29 @@ namespace MiveDor.Tests
                 Assert.Empty(db.ConversionHistories);
                 ui.WaitFor(() => jobs.Rows.Count == 0);
 
-                // While converting: the job passes its timeout, then the converter is set offline (the watchdog reports
+                // Set offline with no job: the watchdog leaves it offline and reports nothing.
+                PdfConverter converter = Converter();
+                converter.Online = false;
+                db.SaveChanges();
+                DateTime ticks = DateTime.Now.AddSeconds(5);
+                ui.WaitFor(() => DateTime.Now > ticks);
+                Assert.False(Converter().Online);
+                Assert.Single(Statuses(gone));
+                converter.Online = true;
+                db.SaveChanges();
+
+                // While converting: the converter is set offline, then the job passes its timeout (the watchdog reports
                 // each), then the window is closed (the converter is taken offline and the job reported).
                 gone = SubmitMissing(ui, file);
                 ui.WaitFor(() => Converter().StartTime != null);
-                PdfConverter converter = Converter();
-                converter.StartTime = DateTime.Now.AddHours(-1);
-                db.SaveChanges();
-                ui.WaitFor(() => Statuses(gone).Length == 1 && Converter().StartTime == null);
                 converter = Converter();
                 converter.Online = false;
                 db.SaveChanges();
-                ui.WaitFor(() => Statuses(gone).Length == 2 && Converter().Online);
+                ui.WaitFor(() => Statuses(gone).Length == 1 && Converter().Online && Converter().StartTime == null);
+                converter = Converter();
+                converter.StartTime = DateTime.Now.AddHours(-1);
+                db.SaveChanges();
+                ui.WaitFor(() => Statuses(gone).Length == 2 && Converter().StartTime == null);
                 ui.Get<Timer>("_timerWatchdog").Stop(); // it ends with the program, which ends with its window
                 ui.Form.Close();
                 Assert.Equal(3, Statuses(gone).Length);

@@ -139,6 +139,7 @@ namespace MiveDor.Tests
             string file = Path.Combine(TestEnvironment.Folder, "attachment.txt"), text = "attached " + Guid.NewGuid().ToString("N");
             File.WriteAllText(file, text);
             string result = EmailHelper.SendMessageWithAttachment("127.0.0.1", "ops@example.com", "converter@example.com", "Files", "See the file", new ArrayList { file });
+            File.Open(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose(); // the attachment is let go
             File.Delete(file);
             Assert.StartsWith("Message sent to ops@example.com", result);
             Assert.Contains("filename=attachment.txt'\nb''\nb'" + Convert.ToBase64String(Encoding.UTF8.GetBytes(text)) + "'", SmtpLog());

@@ -124,9 +124,11 @@ namespace MiveDor.Tests
             converter.setParameter("DocumentOutputFormat", "JPG");
             Assert.Equal(0, converter.submitFileEx(pdf, _node.Path, "", ""));
             Assert.Equal(0, Wait(converter, pdf, _node.Path));
-            ImageHelper.ResizeImages(80, 100, ImageFormat.Jpeg, null, _node, "jpg");
+            Assert.True(ImageHelper.ResizeImages(80, 100, ImageFormat.Jpeg, null, _node, "jpg"));
             Assert.Equal(new Size(50, 100), SizeOf(Path.Combine(_node.Path, "00001.jpg")));
             Assert.Equal(new Size(80, 40), SizeOf(Path.Combine(_node.Path, "00002.jpg")));
+            File.WriteAllText(Path.Combine(_node.Path, _job.Guid + "3.jpg"), "not an image");
+            Assert.False(ImageHelper.ResizeImages(80, 100, ImageFormat.Jpeg, null, _node, "jpg"));
         }
     }
 }

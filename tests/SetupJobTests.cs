@@ -108,6 +108,30 @@ namespace MiveDor.Tests
             Assert.StartsWith("Create the SkylineConverter database: ", Assert.Single(driver.Messages));
             // No snapshot next to the program: no comparison ran, the table stays missing.
             Assert.Throws<SqlException>(() => Sql("SELECT COUNT(*) FROM [ConversionHistory]"));
+
+            // An incompatible Status table whose database then cannot be deleted (it is gone meanwhile, and back with this
+            // PC before the window closes): the connect stops there.
+            Sql("DROP TABLE [Status]");
+            Sql("CREATE TABLE [Status] ([StatusId] int PRIMARY KEY, [Name] nvarchar(50))");
+            Sql("INSERT INTO [Status] VALUES (1, 'Ready')");
+            driver = FormDriver.Run(ui =>
+            {
+                ui.OnDialog = f =>
+                {
+                    if (f.Text == "Skyline PDF Converter Setup") DatabaseHelper.DeleteSkylineConverterDatabase(Admin, out _);
+                    if (!f.Text.StartsWith("Unable to delete")) return;
+                    SqlConnection.ClearAllPools();
+                    Create();
+                    MakeTables();
+                    ui.Set("_PdfConverterId", Converter(Environment.MachineName, 1).PdfConverterId);
+                };
+                ui.Get<RadTextBox>("UxUsername").Text = "sa";
+                ui.Get<RadTextBox>("UxPassword").Text = TestEnvironment.SqlPassword;
+                ui.Click("UxButtonSQLtest_Click");
+                ui.WaitFor(() => ui.Messages.Count >= 2 && !ui.Get<System.ComponentModel.BackgroundWorker>("bw").IsBusy);
+            });
+            Assert.StartsWith("Unable to delete the database SkylineConverter", driver.Messages[1]);
+            Assert.Equal(2, driver.Messages.Count);
         }
 
         [Fact]

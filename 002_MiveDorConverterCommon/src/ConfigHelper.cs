@@ -27,9 +27,9 @@ namespace MiveDor.Converter.Common
            { 
                 directory.Create();
          }   
-           catch (Exception)
+           catch (Exception e)
           {
-                EventLogHelper.WriteEventLog("Unable to create the directory C:\\Skyline", "CreateConfigFile", ConverterEnums.ErrLogType.Error);
+                EventLogHelper.WriteEventLog("Unable to create the directory C:\\Skyline: " + e.Message, "CreateConfigFile", ConverterEnums.ErrLogType.Error);
                 return false;        
           }
         } 

@@ -86,10 +86,11 @@ namespace MiveDor.Converter.Common
             string filenameWithoutExtension = Path.GetFileNameWithoutExtension(logfile) + ".old";
             string oldFilename = Path.Combine("C:\\Skyline\\Logfiles", filenameWithoutExtension);
 
-            // Recreating here means the file exists before its length is read below.
+            // Recreating here means the file exists before its length is read below; a file that
+            // cannot be created has nothing to check.
             if (!File.Exists(logfile))
             {
-                CreateLogFile(filename);
+                if (!CreateLogFile(filename)) return;
             }
 
             var currentFile = new FileInfo(logfile);

@@ -95,7 +95,9 @@ namespace MiveDor.Converter.Common
                     return "Invalid recipient email address: " + sendTo;
                 }
 
-                MailMessage email = new MailMessage(sendFrom, sendTo, sendSubject, sendMessage);
+                using MailMessage email = new MailMessage(sendFrom, sendTo, sendSubject, sendMessage);
+                // Mono's MailMessage.Dispose leaves the attachments' files open; the collection closes them.
+                using AttachmentCollection files = email.Attachments;
                 foreach (object o in attachments)
                 {
                     // A non-string entry throws here and the exception message is returned.
@@ -104,7 +106,7 @@ namespace MiveDor.Converter.Common
                     email.Attachments.Add(data);
                 }
 
-                SmtpClient server = new SmtpClient(emailServer);
+                using SmtpClient server = new SmtpClient(emailServer);
                 server.Send(email);
 
                 // A success text never starts with "!", unlike the failures from SendEmail.
@@ -121,7 +123,7 @@ namespace MiveDor.Converter.Common
             try
             {
                 string email = emailAddress;
-                Regex emailFormat = new Regex(@"\w+@[a-zA-Z_]+?\.[a-zA-Z]{2,3}");
+                Regex emailFormat = new Regex(@"^\s*[\w.+-]+@[\w-]+(\.[\w-]+)*\.[a-zA-Z]{2,}\s*$");
 
                 if (emailFormat.IsMatch(email))
                 {
@@ -150,8 +152,8 @@ namespace MiveDor.Converter.Common
                     return "Invalid recipient email address: " + sendTo;
                 }
 
-                MailMessage email = new MailMessage(sendFrom, sendTo, sendSubject, sendMessage);
-                SmtpClient emailClient = new SmtpClient(serverAddress);
+                using MailMessage email = new MailMessage(sendFrom, sendTo, sendSubject, sendMessage);
+                using SmtpClient emailClient = new SmtpClient(serverAddress);
 
                 // Explicit credentials are used only when both username and password are
                 // non-empty; otherwise none are sent (Mono has no default logon credentials).

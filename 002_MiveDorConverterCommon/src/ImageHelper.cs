@@ -37,7 +37,7 @@ namespace MiveDor.Converter.Common
         /// <summary>
         /// resizes all images to the dimensions provided. Takes into consideration aspect ratio and only shortens one dimension.
         /// </summary>
-        public static void ResizeImages(int width, int height, ImageFormat format, string[] imageList, PdfConverter node, string exten)
+        public static bool ResizeImages(int width, int height, ImageFormat format, string[] imageList, PdfConverter node, string exten)
         {
             try
             {
@@ -49,7 +49,7 @@ namespace MiveDor.Converter.Common
                 {
                     // Image.FromFile keeps the file locked until Dispose, so the source can only
                     // be overwritten after img.Dispose below.
-                    Image img = Image.FromFile(image);
+                    using Image img = Image.FromFile(image);
 
                     // Two 180-degree turns leave the pixels as they were.
                     img.RotateFlip(RotateFlipType.Rotate180FlipNone);
@@ -67,7 +67,7 @@ namespace MiveDor.Converter.Common
                         newHeight = height;
                     }
 
-                    Image resizeBMP = img.GetThumbnailImage(newWidth, newHeight, null, IntPtr.Zero);
+                    using Image resizeBMP = img.GetThumbnailImage(newWidth, newHeight, null, IntPtr.Zero);
                     img.Dispose();
                     //removing the path from the filename and storing it here so the path can be changed
                     string fileName = Path.GetFileName(image);
@@ -81,9 +81,11 @@ namespace MiveDor.Converter.Common
                     resizeBMP.Save(filepath, format);
                     resizeBMP.Dispose();
                 }
+                return true;
             }
             catch (Exception)
             {
+                return false;
             }
         }
 
@@ -104,7 +106,7 @@ namespace MiveDor.Converter.Common
                     // These defaults are always replaced by one of the branches below.
                     int width = 80, height = 100;
 
-                    Image img = Image.FromFile(image);
+                    using Image img = Image.FromFile(image);
                     // Height/width ratio taken before resizing; e.g. 1200x1800 with maxWidth 600
                     // becomes 600x900.
                     float ratio = (float)img.Height / (float)img.Width;
@@ -125,7 +127,7 @@ namespace MiveDor.Converter.Common
 
                     // Smaller images are still re-encoded at their own size, so every file is
                     // saved under the new numbered name.
-                    Image resizeBMP = img.GetThumbnailImage(width, height, null, IntPtr.Zero);
+                    using Image resizeBMP = img.GetThumbnailImage(width, height, null, IntPtr.Zero);
 
                     img.Dispose();
                     //removing the path from the filename and storing it here so the path can be changed

@@ -47,15 +47,14 @@ namespace MiveDor.Converter.Common
         // HANDLE START EVENTS
         private static void _bwStart_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // Logs "Service started" even when DoWork caught an error and set Result to "false".
-            DebugLog("Service started");
+            DebugLog((e.Result.ToString() == "true") ? "Service started" : "!! Unable to start service");
             DebugLog("");
         }
         private static void _bwStart_DoWork(object sender, DoWorkEventArgs e)
         {
             string servicename = (string)e.Argument;
             
-            ServiceController _neeviaSc = new ServiceController(servicename);
+            using ServiceController _neeviaSc = new ServiceController(servicename);
 
             try
             {
@@ -79,7 +78,7 @@ namespace MiveDor.Converter.Common
         private static void _bwStop_DoWork(object sender, DoWorkEventArgs e)
         {
             string servicename = (string)e.Argument;
-            ServiceController _neeviaSc = new ServiceController(servicename);
+            using ServiceController _neeviaSc = new ServiceController(servicename);
 
             try
             {
@@ -117,14 +116,14 @@ namespace MiveDor.Converter.Common
         ///RESTART
         private static void _bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            DebugLog("Service restarted");
+            DebugLog((e.Result.ToString() == "true") ? "Service restarted" : "!! Unable to restart service");
         }
 
         private static void _bw_DoWork(object sender, DoWorkEventArgs e)
         {
             string servicename = (string)e.Argument;
             
-            ServiceController _neeviaSc = new ServiceController(servicename);
+            using ServiceController _neeviaSc = new ServiceController(servicename);
 
             try
             {
@@ -140,13 +139,13 @@ namespace MiveDor.Converter.Common
                 DebugLog("Starting service: " + servicename);
                 _neeviaSc.Start();
                 DebugLog("Waiting for service to start: " + servicename);
-                // Errors are only logged and no Result is set, so the completed handler always
-                // reports a restart.
                 _neeviaSc.WaitForStatus(ServiceControllerStatus.Running);
+                e.Result = "true";
             }
             catch (Exception err)
             {
                 ErrorLog("Error restarting service " + servicename + ": " + err.Message, "_bw_DoWork");
+                e.Result = "false";
             }
         }
 
@@ -154,7 +153,7 @@ namespace MiveDor.Converter.Common
         {
             try
             {
-                ServiceController _sc = new ServiceController(serviceName);
+                using ServiceController _sc = new ServiceController(serviceName);
 
                 // Maps the status to display text; ContinuePending and PausePending fall to
                 // "Status Changing".

@@ -16,8 +16,8 @@ namespace MiveDor.Converter.Common
         {
             // processId is an int, so building the WQL query by concatenation keeps it numeric.
             string query = "Select * From Win32_Process Where ProcessID = " + processId;
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(query);
-            ManagementObjectCollection processList = searcher.Get();
+            using ManagementObjectSearcher searcher = new ManagementObjectSearcher(query);
+            using ManagementObjectCollection processList = searcher.Get();
 
             foreach (ManagementObject obj in processList)
             {
@@ -41,19 +41,19 @@ namespace MiveDor.Converter.Common
             processTimeout = minutesRunning;
             foreach (Process p in Process.GetProcessesByName(processName))
             {
-                // Only processes older than minutesRunning are killed; StartTime itself can throw
-                // for processes this account may not read.
-                if (p.StartTime.AddMinutes(minutesRunning) < DateTime.Now)
+                // Only processes older than minutesRunning are killed; a StartTime this account may
+                // not read counts as a failure, as a failed kill does.
+                try
                 {
-                    try
+                    if (p.StartTime.AddMinutes(minutesRunning) < DateTime.Now)
                     {
                         p.Kill();
                     }
-                    catch (Exception err)
-                    {
-                        //Could not kill process
-                        return false;
-                    }
+                }
+                catch (Exception err)
+                {
+                    //Could not read or kill process
+                    return false;
                 }
             }
             //No errors
@@ -68,9 +68,15 @@ namespace MiveDor.Converter.Common
             bool killed = false;
             foreach (Process pp in p)
             {
-                pp.Kill();
-                killed = true;
-
+                // One that has exited meanwhile, or cannot be killed, is left to the recheck below.
+                try
+                {
+                    pp.Kill();
+                    killed = true;
+                }
+                catch (Exception)
+                {
+                }
             }
             if (killed)
             {

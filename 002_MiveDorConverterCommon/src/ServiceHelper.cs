@@ -8,12 +8,11 @@ namespace MiveDor.Converter.Common
     public class ServiceHelper
     {
         /// <summary>
-        /// Exceptions, including a timeout, are swallowed, so callers cannot tell if the service
-        /// started.
+        /// False when the service could not be started, including a timeout.
         /// </summary>
-        public static void StartService(string serviceName, int timeoutMilliseconds)
+        public static bool StartService(string serviceName, int timeoutMilliseconds)
         {
-            ServiceController service = new ServiceController(serviceName);
+            using ServiceController service = new ServiceController(serviceName);
             try
             {
                 service.Start();
@@ -21,12 +20,14 @@ namespace MiveDor.Converter.Common
             }
             catch (Exception)
             {
+                return false;
             }
+            return true;
         }
 
-        public static void StopService(string serviceName, int timeoutMilliseconds)
+        public static bool StopService(string serviceName, int timeoutMilliseconds)
         {
-            ServiceController service = new ServiceController(serviceName);
+            using ServiceController service = new ServiceController(serviceName);
             try
             {
                 service.Stop();
@@ -34,7 +35,9 @@ namespace MiveDor.Converter.Common
             }
             catch
             {
+                return false;
             }
+            return true;
         }
 
         /// <summary>
@@ -42,15 +45,18 @@ namespace MiveDor.Converter.Common
         /// </summary>
         public static void RestartService(string serviceName, int timeoutMilliseconds)
         {
-            ServiceController service = new ServiceController(serviceName);
+            using ServiceController service = new ServiceController(serviceName);
             try
             {
                 int millisec1 = Environment.TickCount;
                 TimeSpan timeout = TimeSpan.FromMilliseconds(timeoutMilliseconds);
 
-                // Stop on an already stopped service throws, so the start is then skipped.
-                service.Stop();
-                service.WaitForStatus(ServiceControllerStatus.Stopped, timeout);
+                // Stop on an already stopped service throws, so it is only stopped when running.
+                if (service.Status != ServiceControllerStatus.Stopped)
+                {
+                    service.Stop();
+                    service.WaitForStatus(ServiceControllerStatus.Stopped, timeout);
+                }
 
                 // count the rest of the timeout
                 int millisec2 = Environment.TickCount;

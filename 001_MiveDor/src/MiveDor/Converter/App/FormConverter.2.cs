@@ -312,9 +312,9 @@ namespace MiveDor.Converter.App
                     _StartTimeLogged = false;
                 }
                 
-                // When the converter is not online, the offline handling below runs whether or not
-                // a job start time was found.
-                if (DatabaseHelper.IsConverterOnline(context, _PdfConverterId)) return;                
+                // The offline handling below runs only while a job is under way (a start time was
+                // found) and the converter is not online.
+                if (startTime == null || DatabaseHelper.IsConverterOnline(context, _PdfConverterId)) return;                
             }
             //  Timer watchdog - off line while converting the document
             DebugLog("*** The Watchdog timer kicked in because the Converter was set offline.");
@@ -457,12 +457,14 @@ namespace MiveDor.Converter.App
             // always holds the most recent worker.
             backgroundWatcher.Elapsed += new System.Timers.ElapsedEventHandler(backgroundWatcher_Elapsed);
             backgroundWatcher.Interval = 10000;
+            backgroundWatcher.AutoReset = false;
+            backgroundWatcher.Start();
 
             DebugLog("Looking for Office applications that have been running for more than " + timeout.ToString() + " minutes");
 
             // Each sweep creates a new worker and replaces the field, so any earlier worker is no
             // longer referenced here.
-            _bwKillOffice = new BackgroundWorker();
+            _bwKillOffice = new BackgroundWorker { WorkerSupportsCancellation = true };
             _bwKillOffice.DoWork += new DoWorkEventHandler(_bwKillOffice_DoWork);
             _bwKillOffice.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_bwKillOffice_RunWorkerCompleted);
             _bwKillOffice.RunWorkerAsync(timeout);
@@ -687,7 +689,7 @@ namespace MiveDor.Converter.App
             {
                 // HKLM is read. A missing key means Neevia is not installed and the application
                 // exits.
-                RegistryKey reg = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Neevia.Com\docConverterPro");
+                using RegistryKey reg = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Neevia.Com\docConverterPro");
                 if (reg != null)
                 {
                     // If the PATH value is missing, GetValue returns null and ToString throws,

@@ -290,6 +290,7 @@ namespace MiveDor.Converter.App
                 DebugLog("Skyline PDF Converter service is running. Please stop the service manually...");
                 MessageBox.Show("Skyline PDF Converter service is running. Please stop the service manually...", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 Application.Exit();
+                return;
             }
 
             try
@@ -1026,6 +1027,7 @@ namespace MiveDor.Converter.App
                 catch(Exception ex)
                 {
                     ErrorLog("Unexpected Error setting file attributes in section " + intCounter + ": " + ex.Message, "CreateSinglePagePreview");
+                    return false;
                 }
 
                 intCounter = 9;

@@ -608,16 +608,17 @@ namespace MiveDor.Converter.App
 
             bw.DoWork += new DoWorkEventHandler(_bw_SetTestEmail);
             bw.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_bw_SendTestEmailCompleted);
-            bw.RunWorkerAsync();
+            bw.RunWorkerAsync(new[] { UxSMTPserver.Text, UxSMTPusername.Text, UxSMTPpassword.Text, UxSMTPto.Text, UxSMTPfrom.Text });
         }
 
         private void _bw_SetTestEmail(object sender, DoWorkEventArgs e)
         {
+            string[] smtp = (string[])e.Argument;
             // Every entry between semicolons is tried, including empty ones. Only the result for
             // the last address is kept in _result and shown.
-            foreach (var to in UxSMTPto.Text.Split(';'))
+            foreach (var to in smtp[3].Split(';'))
             {
-                _result = EmailHelper.SendMessageNow(UxSMTPserver.Text, UxSMTPusername.Text, UxSMTPpassword.Text, to, UxSMTPfrom.Text, "Test email form Skyline PDF Converter on PC " + _pcName, "The Skyline PDF Converter email settings have been configured correctly");
+                _result = EmailHelper.SendMessageNow(smtp[0], smtp[1], smtp[2], to, smtp[4], "Test email form Skyline PDF Converter on PC " + _pcName, "The Skyline PDF Converter email settings have been configured correctly");
             }
         }
 
@@ -849,6 +850,7 @@ namespace MiveDor.Converter.App
             {
                 MessageBox.Show("Unable to close running Office programs\n\n" + sresult + " \n\n Unable to continue", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Application.Exit();
+                return;
             }
 
             {

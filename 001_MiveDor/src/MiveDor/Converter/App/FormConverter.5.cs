@@ -43,6 +43,8 @@ namespace MiveDor.Converter.App {
                }
                catch (Exception ex) {
                    DebugLog("!! Unexpected error in Delete PDF Converter: " + ex.Message);
+                   dbContext.ClearChanges();
+                   MessageBox.Show(ex.GetBaseException().Message);
                }
                
             }
@@ -129,7 +131,7 @@ namespace MiveDor.Converter.App {
            
 
             //Make sure that the Skyline website name does not already exist
-            string currentWebsite = UxTextBoxInstanceName.Text;
+            string currentWebsite = UxTextBoxInstanceName.Text.Trim();
             // The list is reloaded from the database so the duplicate check sees current rows. The
             // name comparison is exact and case-sensitive.
             _skyineWebsites = DatabaseHelper.GetSkylineInstances(dbContext);
@@ -187,6 +189,9 @@ namespace MiveDor.Converter.App {
                 siteURL = UxTextBoxInstanceUrl.Text;
                 if (siteURL.StartsWith("http://")) {
                     siteURL = siteURL.Substring(7);
+                }
+                if (siteURL.StartsWith("https://")) {
+                    siteURL = siteURL.Substring(8);
                 }
 
                
@@ -256,7 +261,7 @@ namespace MiveDor.Converter.App {
             // record instead of renaming this one. Add and Update are already disabled here, even
             // if no record is found.
             SkylineInstance website = dbContext.SkylineInstances.Where(
-                s => s.SkylineName == UxTextBoxInstanceName.Text)
+                s => s.SkylineName == UxTextBoxInstanceName.Text.Trim())
                 .FirstOrDefault();
             
             

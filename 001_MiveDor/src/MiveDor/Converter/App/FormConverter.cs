@@ -481,7 +481,7 @@ namespace MiveDor.Converter.App
                             MessageBox.Show("The existing SkylineConverter database is no longer compatible with this version of Skyline PDF Converter. It will be re-created", "Skyline PDF Converter Setup", MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.Cancel
                            ) Environment.Exit(0);
 
-                        if (!DeleteSkylineConverterDatabase(_connectionString)) Application.Exit();
+                        if (!DeleteSkylineConverterDatabase(_connectionString)) { Application.Exit(); return; }
                         DebugLog("SkylineConverter database deleted OK. Re-creating it");
 
                         using (FrmDbUpdate frm = new FrmDbUpdate(_instance, _username, _password))
