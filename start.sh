@@ -8,4 +8,4 @@ start_services app || exit 1
 trap stop_services EXIT
 (cd "$RUN" && exec mono "$ROOT/stubs/SkylineSite/bin/Debug/net48/SkylineSite.exe" serve --db "$SITE_DB" \
     --listen 127.0.0.1:8081 --log "$RUN/site.log" >"$RUN/site.out" 2>&1) & PIDS="$PIDS $!"
-cd "$RUN" && mono "$ROOT/001_MiveDor/bin/Debug/net48/MiveDor.Converter.App.exe"
+cd "$RUN" && mono "$ROOT/MiveDor.Converter.App/bin/Debug/net48/MiveDor.Converter.App.exe"
