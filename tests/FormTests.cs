@@ -58,7 +58,7 @@ namespace MiveDor.Tests
             FormDriver.Run(ui =>
             {
                 Assert.Equal(CheckState.Unchecked, ui.Get<RadCheckBox>("UxCheckBoxDebug").CheckState);
-                Assert.Contains("Debug Mode is OFF", ui.Get<ListBox>("listBox0").Items.Cast<object>().Select(i => i.ToString()));
+                Assert.Contains("Debug Mode is OFF", ui.Get<ListBox>("UxListBoxLog").Items.Cast<object>().Select(i => i.ToString()));
                 ui.Get<RadCheckBox>("UxCheckBoxDebug").CheckState = CheckState.Checked;
             });
             Assert.True(ConfigHelper.GetBoolean("DebugMode"));

@@ -95,7 +95,7 @@ namespace MiveDor.Tests
         [Fact]
         public void ConverterTurnsATextFileIntoAPdfAndItsFirstPageIntoAThumbnail()
         {
-            // CreatePdf, then CreateSinglePageForFullThumnail: page 1 cut out, made a JPG, resized to 450 wide.
+            // CreatePdf, then CreateSinglePageForFullThumbnail: page 1 cut out, made a JPG, resized to 450 wide.
             string source = Path.Combine(_node.Path, _job.Guid + ".txt");
             File.WriteAllText(source, string.Join("\n", Enumerable.Range(1, 120).Select(i => "Line " + i)));
             var converter = new docConverter();

@@ -147,7 +147,7 @@ namespace MiveDor.Tests
                 ui.Click("UxButtonAddConverter_Click");
                 ui.Get<RadSpinEditor>("UxSpinPriority").Value = 11;
                 ui.Click("UxButtonAddConverter_Click");
-                Assert.Equal("Configured as a PDF Converter", ui.Get<RadLabel>("UxLabelAreadyAdded").Text);
+                Assert.Equal("Configured as a PDF Converter", ui.Get<RadLabel>("UxLabelAlreadyAdded").Text);
                 ui.Click("UxButtonAddConverter_Click");
                 using (var check = new EntitiesModel(Db))
                 {

@@ -15,7 +15,7 @@ namespace MiveDor.Converter.Common
         {
             public DateTime? ErrorDate;
             public string ErrorDetail;
-            public string PdFconverter;
+            public string PdfConverter;
             public string Url;
             public string ErrorFunction;
 
@@ -934,7 +934,7 @@ namespace MiveDor.Converter.Common
             try
             {
                 skylineInstance = context.SkylineInstances
-                    .Where(skylineInstance1 => skylineInstance1.SkylineInstanceId == job.SkylineInstanceId).FirstOrDefault();
+                    .Where(s => s.SkylineInstanceId == job.SkylineInstanceId).FirstOrDefault();
             }
             catch (Exception e)
             {
@@ -954,7 +954,7 @@ namespace MiveDor.Converter.Common
             try
             {
                 skylineInstance = context.SkylineInstances
-                    .Select(skylineInstance1 => skylineInstance1)
+                    .Select(s => s)
                     .FirstOrDefault();
 
                 // return first record if multiple exist
@@ -993,7 +993,7 @@ namespace MiveDor.Converter.Common
                 // The name comparison ignores case on both sides; a null name makes ToLower throw,
                 // and the blank PdfConverter created above is then returned instead of null.
                 pdfConverter = context.PdfConverters
-                    .Where(pdfConverter1 => pdfConverter1.Name.ToLower() == name.ToLower())
+                    .Where(p => p.Name.ToLower() == name.ToLower())
                     .FirstOrDefault();
             }
             catch (Exception e)
@@ -1331,7 +1331,7 @@ namespace MiveDor.Converter.Common
         /// string names. The connection is opened before the try, so a failure to connect throws to
         /// the caller instead of returning false.
         /// </summary>
-        public static bool DeleteSkylineConverterDatabase(string connectionString, out string errorMassage)
+        public static bool DeleteSkylineConverterDatabase(string connectionString, out string errorMessage)
         {
             SqlConnection myConn = new SqlConnection(connectionString);
             myConn.Open();
@@ -1354,11 +1354,11 @@ namespace MiveDor.Converter.Common
             }
             catch (Exception e)
             {
-                errorMassage = e.Message;
+                errorMessage = e.Message;
                 myConn.Close();
                 return false;
             }
-            errorMassage = string.Empty;
+            errorMessage = string.Empty;
             return true;
         }
 

@@ -182,7 +182,7 @@ namespace MiveDor.Converter.Common
             
         }
 
-        public static bool ClearNeevaFolders(string neeviaPath)
+        public static bool ClearNeeviaFolders(string neeviaPath)
         {
             DebugLog("Clearing any document in: " + neeviaPath);
             // The path must contain "DEF_FOLDERS"; if it is missing, LastIndexOf gives -1 and

@@ -64,14 +64,14 @@ namespace MiveDor.Converter.Common
         /// </summary>
         public static bool KillProcessByNameNow(string processName)
         {
-            Process[] p = Process.GetProcessesByName(processName);
+            Process[] processes = Process.GetProcessesByName(processName);
             bool killed = false;
-            foreach (Process pp in p)
+            foreach (Process process in processes)
             {
                 // One that has exited meanwhile, or cannot be killed, is left to the recheck below.
                 try
                 {
-                    pp.Kill();
+                    process.Kill();
                     killed = true;
                 }
                 catch (Exception)

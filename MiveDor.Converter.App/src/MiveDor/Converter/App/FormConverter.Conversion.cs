@@ -48,9 +48,9 @@ namespace MiveDor.Converter.App
                     {
                         SendEmail("Critical error on the Skyline website " + _skylineInstance.SkylineUrl, "The PDF Scheduler Service has not reset the status of the PDF Converter on '" + _pcName + "' after 60 seconds. The PDF Scheduler service may have stopped. The Upload function will no longer work on the Skyline website " + _skylineInstance.SkylineUrl + " until this problem is cleared");
                     }
-                    // TakeOffine can end the process through Environment.Exit, in which case the
+                    // TakeOffline can end the process through Environment.Exit, in which case the
                     // job deletion below never runs.
-                    TakeOffine();
+                    TakeOffline();
                     takenOfflineByScheduler = true;
                     break;
                 }
@@ -82,7 +82,7 @@ namespace MiveDor.Converter.App
         /// This marks the converter offline, removes the current job and sends "error" to the site,
         /// clears the folder, then sends the alert e-mail.
         /// </summary>
-        private void TakeOffine()
+        private void TakeOffline()
         {
             DebugLog("Taking the PDF Converter offline");
 
@@ -283,7 +283,7 @@ namespace MiveDor.Converter.App
         {
             _timer.Stop();
             // This records the stage reached so the catch block's log shows where the tick failed.
-            int intExceptionString = 0;
+            int intStage = 0;
 
             if (_pdfConverterServiceRunning)
             {
@@ -296,10 +296,10 @@ namespace MiveDor.Converter.App
             try
             {
                 // find a Job that has been assigned to this PC to process
-                intExceptionString = 1;
+                intStage = 1;
                 _job = DatabaseHelper.GetJob(dbContext, _PdfConverterId);
 
-                intExceptionString = 2;
+                intStage = 2;
                 if (_job != null)
                 {
                     // An empty JobId is treated the same as no job.
@@ -310,10 +310,10 @@ namespace MiveDor.Converter.App
                         // A start-time failure is only logged, and the conversion still proceeds.
                         if (DatabaseHelper.SetConverterStartTime(dbContext, _PdfConverterId))
                         {
-                            var StartTime = DatabaseHelper.GetConverterStartTime(dbContext, _PdfConverterId);
-                            if (StartTime.HasValue)
+                            var startTime = DatabaseHelper.GetConverterStartTime(dbContext, _PdfConverterId);
+                            if (startTime.HasValue)
                             {
-                                DebugLog("PDF Converter Start Time set to " + StartTime);
+                                DebugLog("PDF Converter Start Time set to " + startTime);
                             }
                             else
                             {
@@ -325,11 +325,11 @@ namespace MiveDor.Converter.App
                             DebugLog("! Unable to set PDF Converter " + _PdfConverterId + " Start Time");
                         }
 
-                        intExceptionString = 3;
+                        intStage = 3;
                         // Return the details of the Skyline Customer Instance
                         _skylineInstance = DatabaseHelper.GetSkylinInstanceFromJob(dbContext, _job);
 
-                        intExceptionString = 4;
+                        intStage = 4;
                         // A failure here is only logged, but File.Move in HandleConversion will
                         // then fail if a file with the same name is left over.
                         if (!ClearConversionFolder())
@@ -337,12 +337,12 @@ namespace MiveDor.Converter.App
                             ErrorLog("Unable to clear the local PDF Converter folder", "TimerTick");
                         }
 
-                        intExceptionString = 5;
+                        intStage = 5;
                         // set the start time
                         _startTime = DateTime.Now;
 
                         DebugLog("Calling the PDF Conversion");
-                        intExceptionString = 6;
+                        intStage = 6;
                         // convert the file to PDF
                         HandleConversion();
                     }
@@ -350,7 +350,7 @@ namespace MiveDor.Converter.App
             }
             catch (Exception errmsg)
             {
-                ErrorLog("Unexpected Error at stage " + intExceptionString + ": " + errmsg.Message, "TimerTick");
+                ErrorLog("Unexpected Error at stage " + intStage + ": " + errmsg.Message, "TimerTick");
             }
             _timer.Start();
         }
@@ -525,20 +525,19 @@ namespace MiveDor.Converter.App
                 //calculate how long the job took
                 var ts = endTime - _startTime;
                 //add the details to ConversionHistory
-                var t = new ConversionHistory();
-                t.DocumentId = _job.Filename;
-                t.OriginalFilename = _job.OriginalFilename;
-                t.SkylineInstanceId = _skylineInstance.SkylineInstanceId;
+                var history = new ConversionHistory();
+                history.DocumentId = _job.Filename;
+                history.OriginalFilename = _job.OriginalFilename;
+                history.SkylineInstanceId = _skylineInstance.SkylineInstanceId;
                 // This takes the id from _node, not from _PdfConverterId.
-                t.PdfConverterId = _node.PdfConverterId;
-                var val = bRet == true? completeId : errorId;
-                t.StatusId = val;
-                t.StartTime = _startTime;
-                t.EndTime = endTime;
+                history.PdfConverterId = _node.PdfConverterId;
+                history.StatusId = bRet ? completeId : errorId;
+                history.StartTime = _startTime;
+                history.EndTime = endTime;
                 // This is stored in seconds. For example, a start at 10:00:00 and an end at
                 // 10:00:42.5 give 42.5.
-                t.TotalTime = ts.TotalSeconds;
-                DatabaseHelper.SaveObjectToDb(db, t);
+                history.TotalTime = ts.TotalSeconds;
+                DatabaseHelper.SaveObjectToDb(db, history);
             }
             SetToComplete();
         }

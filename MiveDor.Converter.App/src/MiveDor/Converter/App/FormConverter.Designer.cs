@@ -74,7 +74,7 @@ namespace MiveDor.Converter.App
             this.groupBoxConverters = new System.Windows.Forms.GroupBox();
             this.UxCheckBoxBusy = new Telerik.WinControls.UI.RadCheckBox();
             this.radLabel14 = new Telerik.WinControls.UI.RadLabel();
-            this.UxLabelAreadyAdded = new Telerik.WinControls.UI.RadLabel();
+            this.UxLabelAlreadyAdded = new Telerik.WinControls.UI.RadLabel();
             this.radButtonRefresh = new Telerik.WinControls.UI.RadButton();
             this.UxButtonDeleteConverter = new Telerik.WinControls.UI.RadButton();
             this.UxCheckBoxOnline = new Telerik.WinControls.UI.RadCheckBox();
@@ -143,7 +143,7 @@ namespace MiveDor.Converter.App
             this.UxTextBoxConverterInDir = new Telerik.WinControls.UI.RadTextBox();
             this.radLabel8 = new Telerik.WinControls.UI.RadLabel();
             this.UxTextBoxDebugDir = new Telerik.WinControls.UI.RadTextBox();
-            this.listBox0 = new System.Windows.Forms.ListBox();
+            this.UxListBoxLog = new System.Windows.Forms.ListBox();
             this.tabPage3 = new System.Windows.Forms.TabPage();
             this.UxTextBoxErrorDetails = new Telerik.WinControls.UI.RadTextBoxControl();
             this.UxButtonExport = new Telerik.WinControls.UI.RadButton();
@@ -200,7 +200,7 @@ namespace MiveDor.Converter.App
             this.groupBoxConverters.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.UxCheckBoxBusy)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.radLabel14)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.UxLabelAreadyAdded)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.UxLabelAlreadyAdded)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.radButtonRefresh)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.UxButtonDeleteConverter)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.UxCheckBoxOnline)).BeginInit();
@@ -789,7 +789,7 @@ namespace MiveDor.Converter.App
             // 
             this.groupBoxConverters.Controls.Add(this.UxCheckBoxBusy);
             this.groupBoxConverters.Controls.Add(this.radLabel14);
-            this.groupBoxConverters.Controls.Add(this.UxLabelAreadyAdded);
+            this.groupBoxConverters.Controls.Add(this.UxLabelAlreadyAdded);
             this.groupBoxConverters.Controls.Add(this.radButtonRefresh);
             this.groupBoxConverters.Controls.Add(this.UxButtonDeleteConverter);
             this.groupBoxConverters.Controls.Add(this.UxCheckBoxOnline);
@@ -840,18 +840,18 @@ namespace MiveDor.Converter.App
             this.radLabel14.TabIndex = 55;
             this.radLabel14.Text = "Busy";
             // 
-            // UxLabelAreadyAdded
+            // UxLabelAlreadyAdded
             // 
-            this.UxLabelAreadyAdded.BackColor = System.Drawing.SystemColors.ControlLightLight;
-            this.UxLabelAreadyAdded.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.UxLabelAreadyAdded.Location = new System.Drawing.Point(293, 180);
-            this.UxLabelAreadyAdded.Margin = new System.Windows.Forms.Padding(4);
-            this.UxLabelAreadyAdded.Name = "UxLabelAreadyAdded";
-            this.UxLabelAreadyAdded.RootElement.ControlBounds = new System.Drawing.Rectangle(293, 180, 125, 22);
-            this.UxLabelAreadyAdded.Size = new System.Drawing.Size(211, 22);
-            this.UxLabelAreadyAdded.TabIndex = 47;
-            this.UxLabelAreadyAdded.Text = "Configured as a PDF Converter";
-            this.UxLabelAreadyAdded.Visible = false;
+            this.UxLabelAlreadyAdded.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            this.UxLabelAlreadyAdded.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.UxLabelAlreadyAdded.Location = new System.Drawing.Point(293, 180);
+            this.UxLabelAlreadyAdded.Margin = new System.Windows.Forms.Padding(4);
+            this.UxLabelAlreadyAdded.Name = "UxLabelAlreadyAdded";
+            this.UxLabelAlreadyAdded.RootElement.ControlBounds = new System.Drawing.Rectangle(293, 180, 125, 22);
+            this.UxLabelAlreadyAdded.Size = new System.Drawing.Size(211, 22);
+            this.UxLabelAlreadyAdded.TabIndex = 47;
+            this.UxLabelAlreadyAdded.Text = "Configured as a PDF Converter";
+            this.UxLabelAlreadyAdded.Visible = false;
             // 
             // radButtonRefresh
             // 
@@ -1217,7 +1217,7 @@ namespace MiveDor.Converter.App
             this.tabPage2.Controls.Add(this.UxTextBoxConverterInDir);
             this.tabPage2.Controls.Add(this.radLabel8);
             this.tabPage2.Controls.Add(this.UxTextBoxDebugDir);
-            this.tabPage2.Controls.Add(this.listBox0);
+            this.tabPage2.Controls.Add(this.UxListBoxLog);
             this.tabPage2.Location = new System.Drawing.Point(4, 25);
             this.tabPage2.Margin = new System.Windows.Forms.Padding(4);
             this.tabPage2.Name = "tabPage2";
@@ -1762,15 +1762,15 @@ namespace MiveDor.Converter.App
             this.UxTextBoxDebugDir.Size = new System.Drawing.Size(279, 25);
             this.UxTextBoxDebugDir.TabIndex = 28;
             // 
-            // listBox0
+            // UxListBoxLog
             // 
-            this.listBox0.FormattingEnabled = true;
-            this.listBox0.ItemHeight = 16;
-            this.listBox0.Location = new System.Drawing.Point(4, 284);
-            this.listBox0.Margin = new System.Windows.Forms.Padding(4);
-            this.listBox0.Name = "listBox0";
-            this.listBox0.Size = new System.Drawing.Size(976, 180);
-            this.listBox0.TabIndex = 26;
+            this.UxListBoxLog.FormattingEnabled = true;
+            this.UxListBoxLog.ItemHeight = 16;
+            this.UxListBoxLog.Location = new System.Drawing.Point(4, 284);
+            this.UxListBoxLog.Margin = new System.Windows.Forms.Padding(4);
+            this.UxListBoxLog.Name = "UxListBoxLog";
+            this.UxListBoxLog.Size = new System.Drawing.Size(976, 180);
+            this.UxListBoxLog.TabIndex = 26;
             // 
             // tabPage3
             // 
@@ -1984,7 +1984,7 @@ namespace MiveDor.Converter.App
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Show;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Skyline PDF Converter Setup";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.FormConverter_Load);
             this.tabControl1.ResumeLayout(false);
             this.tabPage1.ResumeLayout(false);
             this.groupBoxWebsites.ResumeLayout(false);
@@ -2029,7 +2029,7 @@ namespace MiveDor.Converter.App
             this.groupBoxConverters.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.UxCheckBoxBusy)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.radLabel14)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.UxLabelAreadyAdded)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.UxLabelAlreadyAdded)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.radButtonRefresh)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.UxButtonDeleteConverter)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.UxCheckBoxOnline)).EndInit();

@@ -16,7 +16,7 @@ namespace MiveDor.Converter.App
 {
     public partial class FormConverter : Form
     {
-        public bool CreateSinglePageForFullThumnail()
+        public bool CreateSinglePageForFullThumbnail()
         {
             try
             {
@@ -541,8 +541,8 @@ namespace MiveDor.Converter.App
                     this.Invoke(new MethodInvoker(
                         delegate
                         {
-                            listBox0.Items.Add(DateTime.Now + "\t" + message);
-                            listBox0.TopIndex = listBox0.Items.Count - 1;
+                            UxListBoxLog.Items.Add(DateTime.Now + "\t" + message);
+                            UxListBoxLog.TopIndex = UxListBoxLog.Items.Count - 1;
                         }));
                 }
                 catch (Exception)
@@ -606,12 +606,12 @@ namespace MiveDor.Converter.App
 
             BackgroundWorker bw = new BackgroundWorker();
 
-            bw.DoWork += new DoWorkEventHandler(_bw_SetTestEmail);
+            bw.DoWork += new DoWorkEventHandler(_bw_SendTestEmail);
             bw.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_bw_SendTestEmailCompleted);
             bw.RunWorkerAsync(new[] { UxSMTPserver.Text, UxSMTPusername.Text, UxSMTPpassword.Text, UxSMTPto.Text, UxSMTPfrom.Text });
         }
 
-        private void _bw_SetTestEmail(object sender, DoWorkEventArgs e)
+        private void _bw_SendTestEmail(object sender, DoWorkEventArgs e)
         {
             string[] smtp = (string[])e.Argument;
             // Every entry between semicolons is tried, including empty ones. Only the result for
@@ -630,10 +630,10 @@ namespace MiveDor.Converter.App
 
         private void UxButtonSQLtest_Click(object sender, EventArgs e)
         {
-            ConnectToDabatabase();
+            ConnectToDatabase();
         }
 
-        private void ConnectToDabatabase()
+        private void ConnectToDatabase()
         {
             // These groups are disabled while the connection is tested on the worker.
             groupBoxServices.Enabled = false;
@@ -729,12 +729,12 @@ namespace MiveDor.Converter.App
                     UxButtonAddConverter.Visible = false;
                     UxSpinPriority.Visible = false;
                     UxLabelPriority.Visible = false;
-                    UxLabelAreadyAdded.BackColor = Color.DarkOrange;
-                    UxLabelAreadyAdded.ForeColor = Color.White;
+                    UxLabelAlreadyAdded.BackColor = Color.DarkOrange;
+                    UxLabelAlreadyAdded.ForeColor = Color.White;
 
-                    UxLabelAreadyAdded.Visible = true;
-                    UxLabelAreadyAdded.Text = "Loading. Please wait...";
-                    UxLabelAreadyAdded.Refresh();
+                    UxLabelAlreadyAdded.Visible = true;
+                    UxLabelAlreadyAdded.Text = "Loading. Please wait...";
+                    UxLabelAlreadyAdded.Refresh();
 
                     MessageBox.Show("The PC has been added to the PDF Converters.");
 

@@ -187,10 +187,10 @@ namespace MiveDor.Converter.App
                     UxLabelPriority.Visible = false;
                     UxButtonAddConverter.Visible = false;
 
-                    UxLabelAreadyAdded.BackColor = Color.DarkGreen;
-                    UxLabelAreadyAdded.ForeColor = Color.White;
-                    UxLabelAreadyAdded.Text = "Configured as a PDF Converter";
-                    UxLabelAreadyAdded.Visible = true;
+                    UxLabelAlreadyAdded.BackColor = Color.DarkGreen;
+                    UxLabelAlreadyAdded.ForeColor = Color.White;
+                    UxLabelAlreadyAdded.Text = "Configured as a PDF Converter";
+                    UxLabelAlreadyAdded.Visible = true;
 
                     
 
@@ -251,7 +251,7 @@ namespace MiveDor.Converter.App
                 }
                 // Any unexpected startup error takes this converter offline instead of leaving it
                 // half configured.
-                TakeOffine();
+                TakeOffline();
             }
         }
         
@@ -587,12 +587,12 @@ namespace MiveDor.Converter.App
         {
             DebugLog("Looking for configured Skyline websites in the database");
             // Load teh Skyline Websites liust
-            _skyineWebsites = DatabaseHelper.GetSkylineInstances(dbContext);
-            if (_skyineWebsites.Any())
+            _skylineWebsites = DatabaseHelper.GetSkylineInstances(dbContext);
+            if (_skylineWebsites.Any())
             {
-                DebugLog("Skyline websites found: " + _skyineWebsites.Count().ToString());
+                DebugLog("Skyline websites found: " + _skylineWebsites.Count().ToString());
                 UxListInstances.Items.Clear();
-                foreach (SkylineWebsite skylineWebsite in _skyineWebsites)
+                foreach (SkylineWebsite skylineWebsite in _skylineWebsites)
                 {
                     RadListDataItem instance = new RadListDataItem(skylineWebsite.Name);
                     UxListInstances.Items.Add(instance);
@@ -779,7 +779,7 @@ namespace MiveDor.Converter.App
                
                 int i = 0;
                 // Retries up to 11 times, one second apart.
-                while (!NeeviaHelper.ClearNeevaFolders(_neeviaInFolder))
+                while (!NeeviaHelper.ClearNeeviaFolders(_neeviaInFolder))
                 {
                     i++;
                     DebugLog("Attempting to clear the Neevia folders. Retry: " + i.ToString());
@@ -788,7 +788,7 @@ namespace MiveDor.Converter.App
                 }
                 // One more attempt after the retries. If it still fails, only a log entry is
                 // written and the restart continues.
-                if (!NeeviaHelper.ClearNeevaFolders(_neeviaInFolder))
+                if (!NeeviaHelper.ClearNeeviaFolders(_neeviaInFolder))
                 {
                     ErrorLog("!!! Unable to clear Neevia folders", "RestartNeeviaService");
                 }
@@ -849,7 +849,7 @@ namespace MiveDor.Converter.App
             if (_shutdown)
             {
                 DebugLog("Shutdown requested");
-                TakeOffine();
+                TakeOffline();
                 System.Environment.Exit(0);
             }
 
@@ -890,7 +890,7 @@ namespace MiveDor.Converter.App
             if (_shutdown)
             {
                 DebugLog("Shutdown requested");
-                TakeOffine();
+                TakeOffline();
                 System.Environment.Exit(0);
             }
 
@@ -926,7 +926,7 @@ namespace MiveDor.Converter.App
                         SendEmail(@"Critical error on the Skyline website " + _skylineInstance.SkylineUrl, 
                             @"The PDF Scheduler Service has not reset the status of the PDF Converter on '" + _pcName + "' after 60 seconds. The PDF Scheduler service may have stopped. The Upload function will no longer work on the Skyline website " + _skylineInstance.SkylineUrl + " until this problem is cleared");
                     }
-                    TakeOffine();
+                    TakeOffline();
                     quit = true;
                     break;
                 }

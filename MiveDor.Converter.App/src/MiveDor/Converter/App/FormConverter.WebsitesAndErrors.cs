@@ -18,7 +18,6 @@ namespace MiveDor.Converter.App {
     public partial class FormConverter : Form {
 
         void UxButtonDeleteConverter_Click(object sender, EventArgs e) {
-          ;
             var converter = dbContext.PdfConverters.Where(c => c.Name == UxTextBoxPdfConverter.Text).FirstOrDefault();
             if (converter != null) {
                  
@@ -55,7 +54,7 @@ namespace MiveDor.Converter.App {
             UxButtonAddConverter.Visible = true;
             UxLabelPriority.Visible = true;
             UxSpinPriority.Visible = true;
-            UxLabelAreadyAdded.Visible = false;
+            UxLabelAlreadyAdded.Visible = false;
             
             _timerRefresh.Start();
 		}
@@ -134,8 +133,8 @@ namespace MiveDor.Converter.App {
             string currentWebsite = UxTextBoxInstanceName.Text.Trim();
             // The list is reloaded from the database so the duplicate check sees current rows. The
             // name comparison is exact and case-sensitive.
-            _skyineWebsites = DatabaseHelper.GetSkylineInstances(dbContext);
-            var webSites = from s in _skyineWebsites
+            _skylineWebsites = DatabaseHelper.GetSkylineInstances(dbContext);
+            var webSites = from s in _skylineWebsites
                            where s.Name == currentWebsite
                            select s.Name;
             if (!string.IsNullOrEmpty(webSites.FirstOrDefault())) {

@@ -52,7 +52,7 @@ namespace MiveDor.Converter.App
         private string _neeviaErrorFolder;
         private static int _neeviaTimeout;
         private static BackgroundWorker _bwKillOffice;
-        private List<SkylineWebsite> _skyineWebsites;
+        private List<SkylineWebsite> _skylineWebsites;
         private TabControl tabControl1;
         private TabPage tabPage1;
         private GroupBox groupBox2;
@@ -76,7 +76,7 @@ namespace MiveDor.Converter.App
         private RadTextBox UxTextBoxConverterInDir;
         private RadLabel radLabel8;
         private RadTextBox UxTextBoxDebugDir;
-        private ListBox listBox0;
+        private ListBox UxListBoxLog;
         private RadLabel UxLabelConnected;
         private GroupBox groupBoxConverters;
         private RadGridView radGridPdfConverter;
@@ -164,7 +164,7 @@ namespace MiveDor.Converter.App
         private Label UxLabelConverters;
         private RadTextBox UxTextBoxPdfConverterStatus;
         private RadLabel radLabel32;
-        private RadLabel UxLabelAreadyAdded;
+        private RadLabel UxLabelAlreadyAdded;
         private RadButton UxButtonStop;
         private RadTextBox UxTextBoxErrorCount;
         private RadLabel radLabel33;
@@ -186,15 +186,15 @@ namespace MiveDor.Converter.App
 			InitializeComponent();
 			// Closing the form always takes the converter offline first, whatever state it reached
 			// during load.
-			FormClosing += Form1_FormClosing;
+			FormClosing += FormConverter_FormClosing;
 		}
 
-        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        private void FormConverter_FormClosing(object sender, FormClosingEventArgs e)
         {
-            TakeOffine();
+            TakeOffline();
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void FormConverter_Load(object sender, EventArgs e)
         {
 
             #region Validate user elevated status
@@ -255,7 +255,7 @@ namespace MiveDor.Converter.App
             _debugMode = ConfigHelper.GetBoolean("DebugMode") ?? true;
             if (!_debugMode)
             {
-                listBox0.Items.Add("Debug Mode is OFF");
+                UxListBoxLog.Items.Add("Debug Mode is OFF");
                 UxCheckBoxDebug.CheckState = CheckState.Unchecked;
             }
             else
@@ -355,8 +355,8 @@ namespace MiveDor.Converter.App
                 UxTextBoxPcName.Text = _pcName;
 
                 // The worker must be run with the connection string as its argument;
-                // bw_ConnnectToSql reads it from e.Argument.
-                bw.DoWork += bw_ConnnectToSql;
+                // bw_ConnectToSql reads it from e.Argument.
+                bw.DoWork += bw_ConnectToSql;
                 bw.RunWorkerCompleted += bw_ConnectToSQLCompleted;
 
 
@@ -370,7 +370,7 @@ namespace MiveDor.Converter.App
                 ErrorLog("Unexpected Error at line " + line + ": " + ex.Message, "Start");
                 ErrorLog( "Unable to start the PDF Converter service on PC name " + _pcName, "Start()");
                 if (_emailErrors) SendEmail("PDF Converter Status Error", "Unable to start the PDF Converter service on PC name " + _pcName + "\r\n" + ex.Message);
-                TakeOffine();
+                TakeOffline();
             }
         }
 
@@ -380,7 +380,7 @@ namespace MiveDor.Converter.App
         /// <summary>
         /// Runs on a worker thread, so it must not touch any controls. A null argument throws here.
         /// </summary>
-        void bw_ConnnectToSql(object sender, DoWorkEventArgs e)
+        void bw_ConnectToSql(object sender, DoWorkEventArgs e)
         {
             string connectionString = e.Argument.ToString();
             SqlConnection conn = new SqlConnection(connectionString);

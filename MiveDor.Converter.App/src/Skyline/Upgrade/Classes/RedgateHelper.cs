@@ -29,8 +29,8 @@ namespace Skyline.Upgrade.Classes
             errNum = -1;
             try
             {
-                RedGate.SQLCompare.Engine.Database snapShotDb = new RedGate.SQLCompare.Engine.Database();
-                RedGate.SQLCompare.Engine.Database snapLiveDb = new RedGate.SQLCompare.Engine.Database();
+                RedGate.SQLCompare.Engine.Database liveDb = new RedGate.SQLCompare.Engine.Database();
+                RedGate.SQLCompare.Engine.Database snapshotDb = new RedGate.SQLCompare.Engine.Database();
                 RedGate.SQLCompare.Engine.ConnectionProperties cp = new RedGate.SQLCompare.Engine.ConnectionProperties();
                 cp.IntegratedSecurity = true;
                 cp.DatabaseName = database;
@@ -44,15 +44,15 @@ namespace Skyline.Upgrade.Classes
                     cp.IntegratedSecurity = false;
                 }
                 errNum = 1;
-                // Despite its name, snapShotDb is registered against the live server; the same
-                // option set is used for comparing and building the script so the two agree.
-                snapShotDb.Register(cp, Options.Default.Plus(new[] { Options.IgnoreUsers, Options.IgnoreOwners, Options.IgnoreSchemaObjectAuthorization, Options.CaseSensitiveObjectDefinition }));
+                // The same option set is used for comparing and building the script so the two
+                // agree.
+                liveDb.Register(cp, Options.Default.Plus(new[] { Options.IgnoreUsers, Options.IgnoreOwners, Options.IgnoreSchemaObjectAuthorization, Options.CaseSensitiveObjectDefinition }));
                 errNum = 2;
-                snapLiveDb.LoadFromDisk(snapshotPath);
+                snapshotDb.LoadFromDisk(snapshotPath);
                 errNum = 3;
                 // The comparison runs from the snapshot towards the live database, so the built
                 // script moves the live schema to match the snapshot.
-                Differences diffs = snapLiveDb.CompareWith(snapShotDb, Options.Default.Plus(new[] { Options.IgnoreUsers, Options.IgnoreOwners, Options.IgnoreSchemaObjectAuthorization, Options.CaseSensitiveObjectDefinition }));
+                Differences diffs = snapshotDb.CompareWith(liveDb, Options.Default.Plus(new[] { Options.IgnoreUsers, Options.IgnoreOwners, Options.IgnoreSchemaObjectAuthorization, Options.CaseSensitiveObjectDefinition }));
                 errNum = 4;
                 diffs.Count();
                 if (Global.SkylineDiff == null)
@@ -111,7 +111,7 @@ namespace Skyline.Upgrade.Classes
                      * Apply our differrence to our repository
                      */
                     errNum = 8;
-                    using (IExecutionBlock p = work.ExecutionBlock)
+                    using (IExecutionBlock block = work.ExecutionBlock)
                     {
 
                         BlockExecutor executor = new BlockExecutor();
@@ -121,11 +121,11 @@ namespace Skyline.Upgrade.Classes
                         // script runs under the same login as the comparison.
                         if (!string.IsNullOrEmpty(username) || !string.IsNullOrEmpty(password))
                         {
-                            executor.ExecuteBlock(p, databaseServer, database, false, username, password);
+                            executor.ExecuteBlock(block, databaseServer, database, false, username, password);
                         }
                         else
                         {
-                            executor.ExecuteBlock(p, databaseServer, database);
+                            executor.ExecuteBlock(block, databaseServer, database);
                         }
 
                     }
