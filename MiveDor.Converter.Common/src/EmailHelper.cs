@@ -122,10 +122,9 @@ namespace MiveDor.Converter.Common
         {
             try
             {
-                string email = emailAddress;
                 Regex emailFormat = new Regex(@"^\s*[\w.+-]+@[\w-]+(\.[\w-]+)*\.[a-zA-Z]{2,}\s*$");
 
-                if (emailFormat.IsMatch(email))
+                if (emailFormat.IsMatch(emailAddress))
                 {
                     return true;
                 }

@@ -109,7 +109,7 @@ namespace MiveDor.Converter.Common
                     using Image img = Image.FromFile(image);
                     // Height/width ratio taken before resizing; e.g. 1200x1800 with maxWidth 600
                     // becomes 600x900.
-                    float ratio = (float)img.Height / (float)img.Width;
+                    float ratio = (float)img.Height / img.Width;
 
                     img.RotateFlip(RotateFlipType.Rotate180FlipNone);
                     img.RotateFlip(RotateFlipType.Rotate180FlipNone);
@@ -117,7 +117,7 @@ namespace MiveDor.Converter.Common
                     if (img.Width > maxWidth)
                     {
                         width = maxWidth;
-                        height = (int)((float)width * ratio);
+                        height = (int)(width * ratio);
                     }
                     else
                     {
